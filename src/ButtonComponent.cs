@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class ButtonComponent : MonoBehaviour {
+
+	public void onLeftButton() 
+	{
+
+	}
+
+	public void onRightButton()
+	{
+
+	}
+}
