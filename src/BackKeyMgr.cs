@@ -220,9 +220,9 @@ public class BackKeyMgr : MonoBehaviour {
 
             // 선택된 펫도 보여줍니다.
             Singleton<GameData>.Instance.SelectPet = Singleton<UserData>.Instance.selectedPetID;
-            // EMPTY_PET has no entry to animate, so the pet animation is only played for a real
+            // PET_EMPTY has no entry to animate, so the pet animation is only played for a real
             // pet.
-            if (Singleton<GameData>.Instance.SelectPet != GameData.PET_ID.EMPTY_PET) {
+            if (Singleton<GameData>.Instance.SelectPet != GameData.PET_ID.PET_EMPTY) {
                 Singleton<GameData>.Instance.GameMgr.GetComponent<GameMgr>()
                     .Pet.GetComponent<PetMove>().anim.Play(Singleton<GameData>.Instance.PetPath[Singleton<GameData>.Instance.SelectPet].aniIdle);
             }

@@ -28,9 +28,9 @@ public class CameraMove : MonoBehaviour {
 
 		else
 		{
-			if(Singleton<GameData>.Instance.UIScene == GameData.UI_SCENE.UI_PRELOAD)
+			if(Singleton<GameData>.Instance.UIScene == GameData.UI_SCENE.UI_START)
 			{
-				// In preload the camera snaps; in game iTween eases it over 0.4 seconds, offset
+				// On the start screen the camera snaps; in game iTween eases it over 0.4 seconds, offset
 				// 2.5 up and 10 back.
 				transform.position = objPlayer.transform.position + new Vector3(0f, 2.5f, -10f);			
 			}

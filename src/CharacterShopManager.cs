@@ -511,14 +511,14 @@ public class CharacterShopManager : MonoBehaviour {
 					}
 					if (charAni.specialType == GameData.CHAR_SPECIAL_TYPE.FULLEFFECT) { // 전용 이펙트가 있는 캐릭터
 						shopSpecialPanel.SetActive (true);
-						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 							shopSpecialText.spriteName = "ui_specialeffects_button_ko";
 						} else {
 							shopSpecialText.spriteName = "ui_specialeffects_button_en";
 						}
 					} else if (charAni.specialType == GameData.CHAR_SPECIAL_TYPE.TRANSFORM) { // 궁극기 캐릭터
 						shopSpecialPanel.SetActive (true);
-						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 							shopSpecialText.spriteName = "ui_character_transform_ko";
 						} else {
 							shopSpecialText.spriteName = "ui_character_transform_en";
@@ -582,14 +582,14 @@ public class CharacterShopManager : MonoBehaviour {
 						shopSpecialPanel.SetActive (true);
 						string charName = Singleton<GameData>.Instance.CharacterPath [Singleton<GameData>.Instance.SelectCharacter].name;
 						_setSpecialButtonAtlas (charID);
-						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 							shopSpecialText.spriteName = "ui_special_button_ko";
 						} else {
 							shopSpecialText.spriteName = "ui_special_button_en";
 						}
 					} else if (charAni.unlockType  == GameData.UNLOCK_TYPE.GEM && charAni.specialType == GameData.CHAR_SPECIAL_TYPE.DOUBLE_PET) { // 2마리 펫
 						shopSpecialPanel.SetActive (true);
-						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+						if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 							shopSpecialText.spriteName = "ui_animal_abilities_ko";
 						} else {
 							shopSpecialText.spriteName = "ui_animal_abilities_en";
@@ -621,7 +621,7 @@ public class CharacterShopManager : MonoBehaviour {
 						this.CoinBuyLabel.GetComponent<UILabel> ().text = unlockInfo.price.ToString ();
 						if (unlockInfo.specialType == GameData.CHAR_SPECIAL_TYPE.DOUBLE_PET) { // 2마리 펫
 							shopSpecialPanel.SetActive (true);
-							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 								shopSpecialText.spriteName = "ui_animal_abilities_ko";
 							} else {
 								shopSpecialText.spriteName = "ui_animal_abilities_en";
@@ -644,7 +644,7 @@ public class CharacterShopManager : MonoBehaviour {
 						if (unlockInfo.specialType == GameData.CHAR_SPECIAL_TYPE.TRANSFORM) { 
 							_hideCharacterShopBottom ();
 							shopSpecialPanel.SetActive (true);
-							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 								shopSpecialText.spriteName = "ui_character_transform_ko";
 							} else {
 								shopSpecialText.spriteName = "ui_character_transform_en";
@@ -654,7 +654,7 @@ public class CharacterShopManager : MonoBehaviour {
 							shopSpecialPanel.SetActive (true);
 							string charName = Singleton<GameData>.Instance.CharacterPath [Singleton<GameData>.Instance.SelectCharacter].name;
 							_setSpecialButtonAtlas (charID);
-							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREA) {
+							if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 								shopSpecialText.spriteName = "ui_special_button_ko";
 							} else {
 								shopSpecialText.spriteName = "ui_special_button_en";

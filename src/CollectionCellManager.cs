@@ -12,7 +12,7 @@ public class CollectionCellManager : MonoBehaviour {
 	/// e.g. "3/10".
 	/// </summary>
 	public void initCollectionCell(string spriteName, int nowCount, int maxCount){
-		if (Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LAN.JP) {
+		if (Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LANGUAGE_TYPE.LANGUAGE_JAPANESE) {
 			spriteName += "_en";
 		}
 		titleSprite.spriteName = spriteName;

@@ -70,16 +70,16 @@ public class ConnectPopupManager : MonoBehaviour {
     /// The global isActiveConnectPopup flag makes the back key ignore presses while this shows.
     /// Show and hide must stay paired, or the key stays blocked.
     /// </summary>
-    public void showConnectPopup(GameData.CONNECT_TYPE type = GameData.CONNECT_TYPE.LOGIN) {
+    public void showConnectPopup(GameData.CONNECT_TYPE type = GameData.CONNECT_TYPE.CONNECT) {
         _nowTime = 0f;
         _isShowConnectPopup = true;
 
-        // A type that is neither LOGIN nor RESTORE keeps the previous text.
-        if (type == GameData.CONNECT_TYPE.LOGIN) {
+        // A type that is neither CONNECT nor RESTORE keeps the previous text.
+        if (type == GameData.CONNECT_TYPE.CONNECT) {
             _text = "connect";
         }
         else if (type == GameData.CONNECT_TYPE.RESTORE) {
-            if (Singleton<LanguageMgr>.Instance.LanguageType == GameData.LANGUAGE_TYPE.KOREAN) {
+            if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
                 _text = "아이템 지급 중";
             }
             else {

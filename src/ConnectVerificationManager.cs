@@ -12,7 +12,7 @@ public class ConnectVerificationManager : MonoBehaviour {
 
     void Start() {
         string desc = string.Empty;
-        if (Singleton<LanguageMgr>.Instance.LanguageType == GameData.LANGUAGE_TYPE.KOREAN) {
+        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
             desc = "결제 완료중 입니다.\n잠시만 기다려 주세요";
         }
         else {

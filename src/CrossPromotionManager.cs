@@ -26,7 +26,7 @@ public class CrossPromotionManager : MonoBehaviour {
         this._maxTime = 120f;
 
         //PromotionCross 시안은 다음 층으로 이동하는 시안 밖에 없음, startUI는 원 버전 유지 (양방향)
-        if (Singleton<LanguageMgr>.Instance.LanguageType == GameData.LANGUAGE_TYPE.KOREAN) {
+        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
             trainTop.GetComponent<AnimationManager>().setAnimation(
                 AnimationManager.SPRITE_TYPE.NGUI,
                 "title_train_right_cross_",

@@ -79,7 +79,7 @@ public class DragonEggSelectPopupManager : MonoBehaviour
 	private void _updateWeeklyMissionPopup(){
 		string titleStr = string.Empty;
 
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 			titleStr = "ui_dradonmode_select_text_ko";
 		}else{
 			titleStr = "ui_dradonmode_select_text_en";

@@ -11,7 +11,7 @@ public class DragonModeHelpPopupManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 			title.GetComponent<UISprite>().spriteName = "ui_dradonmode_popup_text_ko";
 			
 			description.text = "특수효과 능력을 지닌\n드래곤 캐릭터 획득.";

@@ -69,7 +69,7 @@ public class ExitPromotionPopupManager : MonoBehaviour
 		}
 
 
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 			promotionTitle.spriteName = "ui_exit_train_title_kr";
 		}else{
 			promotionTitle.spriteName = "ui_exit_train_title_en";

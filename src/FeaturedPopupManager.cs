@@ -46,7 +46,7 @@ public class FeaturedPopupManager : MonoBehaviour
 	private int _getFeaturedPrice(GameData.FEATURED_TYPE type){
 		int price = 0;
 		
-		if(type == GameData.FEATURED_TYPE.PET_GOLD_PIG){
+		if(type == GameData.FEATURED_TYPE.GOLD_PIG){
 			GameData.PetAniInfo data = Singleton<GameData>.Instance.PetPath[GameData.PET_ID.PET_GOLDENPIG];
 			
 			price = data.price;
@@ -70,7 +70,7 @@ public class FeaturedPopupManager : MonoBehaviour
 		
 		_type = type;
 		
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 			featuredTitle.GetComponent<UISprite>().spriteName = "ui_featured_text_ko";
 		}else{
 			featuredTitle.GetComponent<UISprite>().spriteName = "ui_featured_text_en";
@@ -91,8 +91,8 @@ public class FeaturedPopupManager : MonoBehaviour
 		salePriceLabel.text = _salePrice.ToString();
 		
 		
-		if(type == GameData.FEATURED_TYPE.PET_GOLD_PIG){
-			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+		if(type == GameData.FEATURED_TYPE.GOLD_PIG){
+			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 				featuredAbilite.GetComponent<UISprite>().spriteName = "ui_goldpig_abilities_ko";
 			}else{
 				featuredAbilite.GetComponent<UISprite>().spriteName = "ui_goldpig_abilities_en";
@@ -102,7 +102,7 @@ public class FeaturedPopupManager : MonoBehaviour
 			featuredImage.spriteName = "ui_featured_goldpig";
 		}else if(type == GameData.FEATURED_TYPE.CHAR_ANIMAL){
 			
-			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KO){
+			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN){
 				featuredAbilite.GetComponent<UISprite>().spriteName = "ui_animal_abilities_ko";
 			}else{
 				featuredAbilite.GetComponent<UISprite>().spriteName = "ui_animal_abilities_en";
@@ -140,7 +140,7 @@ public class FeaturedPopupManager : MonoBehaviour
 			
 			gemCountLabel.text = Singleton<UserData>.Instance.gemCount.ToString();
 			
-			if(_type == GameData.FEATURED_TYPE.PET_GOLD_PIG){
+			if(_type == GameData.FEATURED_TYPE.GOLD_PIG){
 				Singleton<UserData>.Instance.updatePetUnlock(GameData.PET_ID.PET_GOLDENPIG);
 				
 				AnalyticsEventManager.getInstance().sendAnalyticsUseGem(GameData.ANALYTICS_USE_GEM.feature_goldpig);
@@ -170,7 +170,7 @@ public class FeaturedPopupManager : MonoBehaviour
 		if(_isActiveSelect){
 			onSelectCloseButton();
 			
-			if(_type == GameData.FEATURED_TYPE.PET_GOLD_PIG){
+			if(_type == GameData.FEATURED_TYPE.GOLD_PIG){
 				Singleton<GameData>.Instance.changeSelectPet(GameData.PET_ID.PET_GOLDENPIG);
 				
 			}else if(_type == GameData.FEATURED_TYPE.CHAR_ANIMAL){

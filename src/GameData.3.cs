@@ -23,14 +23,74 @@ public partial class GameData : Singleton<GameData>
     }
 
     /// <summary>
-    /// Left empty; callers can call it without side effects.
+    /// 캐릭터 미션 표 (골드 캐릭터): 미션 종류, 보상, 진행(0), 조건 점수, 달성 수.
+    /// *_BEST 는 조건 점수를 넘긴 판 수, *_TOTAL 은 점수 합, TRANSFORM/PVP_WIN 은 횟수를 셉니다.
+    /// </summary>
+    readonly Dictionary<CHAR_ID, UserData.CharacterMissionData> _characterMissionTable = new Dictionary<CHAR_ID, UserData.CharacterMissionData>
+    {
+        { CHAR_ID.CHAR_BILLIONAIRE, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.TOTAL, CHARACTER_MISSION_REWARD.GOLD, 0, 0, 3000) },
+        { CHAR_ID.CHAR_BGIRL, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.BEST, CHARACTER_MISSION_REWARD.GOLD, 0, 200, 3) },
+        { CHAR_ID.CHAR_GLADIATOR, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.BEST, CHARACTER_MISSION_REWARD.GOLD, 0, 300, 1) },
+        { CHAR_ID.CHAR_MADSCIENTIST, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.TOTAL, CHARACTER_MISSION_REWARD.GOLD, 0, 0, 10000) },
+        { CHAR_ID.CHAR_HULA, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.WAVE_BEST, CHARACTER_MISSION_REWARD.GOLD, 0, 100, 1) },
+        { CHAR_ID.CHAR_FIREFIGHTER, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.VOLT_TOTAL, CHARACTER_MISSION_REWARD.GOLD, 0, 0, 3000) },
+        { CHAR_ID.CHAR_CAPOEIRA, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.JUNGLE_TOTAL, CHARACTER_MISSION_REWARD.GOLD, 0, 0, 3000) },
+        { CHAR_ID.CHAR_CHEF, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.HARD_BEST, CHARACTER_MISSION_REWARD.GOLD, 0, 100, 1) },
+        { CHAR_ID.CHAR_SUNWUKONG, new UserData.CharacterMissionData(CHARACTER_MISSION_TYPE.TRANSFORM, CHARACTER_MISSION_REWARD.GOLD, 0, 0, 3) },
+    };
+
+    // 미션 종류별로 세는 모드와 맵 (표에 없는 종류는 모든 판을 셉니다)
+    readonly Dictionary<CHARACTER_MISSION_TYPE, MODE_ID> _characterMissionMode = new Dictionary<CHARACTER_MISSION_TYPE, MODE_ID>
+    {
+        { CHARACTER_MISSION_TYPE.BEST, MODE_ID.NORMAL }, { CHARACTER_MISSION_TYPE.TIME_BEST, MODE_ID.TIME_ATTACK },
+        { CHARACTER_MISSION_TYPE.WAVE_BEST, MODE_ID.WAVE }, { CHARACTER_MISSION_TYPE.VOLT_BEST, MODE_ID.MEGAVOLT },
+        { CHARACTER_MISSION_TYPE.HARD_BEST, MODE_ID.HARD }, { CHARACTER_MISSION_TYPE.RELAY_BEST, MODE_ID.RELAY },
+        { CHARACTER_MISSION_TYPE.WAVE_TOTAL, MODE_ID.WAVE }, { CHARACTER_MISSION_TYPE.THIEF_TOTAL, MODE_ID.THIEF },
+        { CHARACTER_MISSION_TYPE.VOLT_TOTAL, MODE_ID.MEGAVOLT }, { CHARACTER_MISSION_TYPE.HARD_TOTAL, MODE_ID.HARD },
+        { CHARACTER_MISSION_TYPE.RELAY_TOTAL, MODE_ID.RELAY }, { CHARACTER_MISSION_TYPE.TIME_TOTAL, MODE_ID.TIME_ATTACK },
+    };
+    readonly Dictionary<CHARACTER_MISSION_TYPE, MAP_ID> _characterMissionMap = new Dictionary<CHARACTER_MISSION_TYPE, MAP_ID>
+    {
+        { CHARACTER_MISSION_TYPE.JUNGLE_TOTAL, MAP_ID.MAP_JUNGLE }, { CHARACTER_MISSION_TYPE.SPACE_TOTAL, MAP_ID.MAP_SPACECITY },
+        { CHARACTER_MISSION_TYPE.TOWER_TOTAL, MAP_ID.MAP_TOWER }, { CHARACTER_MISSION_TYPE.TREE_TOTAL, MAP_ID.MAP_TREE },
+        { CHARACTER_MISSION_TYPE.CANDY_TOTAL, MAP_ID.MAP_CANDY }, { CHARACTER_MISSION_TYPE.CEMETERY_TOTAL, MAP_ID.MAP_CEMETERY },
+        { CHARACTER_MISSION_TYPE.CHINA_TOTAL, MAP_ID.MAP_CHINA },
+    };
+
+    /// <summary>
+    /// 표에 있는 캐릭터면 진행 0 인 새 미션을, 없으면 null 을 돌려줍니다.
+    /// </summary>
+    public UserData.CharacterMissionData getCharacterMissionInfo(CHAR_ID charID)
+    {
+        UserData.CharacterMissionData info;
+        if (!_characterMissionTable.TryGetValue(charID, out info))
+            return null;
+
+        return new UserData.CharacterMissionData(info.characterMissionType, info.characterMissionReward, 0, info.condition, info.achieveCount);
+    }
+
+    /// <summary>
+    /// 변신은 변신과 해제가 각각 transformCount 를 올리므로 두 번을 한 번으로 셉니다. 센 뒤 0 으로 돌립니다.
     /// </summary>
     public void checkCharacterTransformMission(CHAR_ID charID)
     {
+        _addCharacterMissionCount(CHARACTER_MISSION_TYPE.TRANSFORM, (transformCount + 1) / 2);
+        transformCount = 0;
     }
 
     public void checkCharacterPvpWinMission(CHAR_ID charID)
     {
+        _addCharacterMissionCount(CHARACTER_MISSION_TYPE.PVP_WIN, 1);
+    }
+
+    void _addCharacterMissionCount(CHARACTER_MISSION_TYPE type, int count)
+    {
+        foreach (KeyValuePair<CHAR_ID, UserData.CharacterMissionData> item in Singleton<UserData>.Instance.getCharacterMissionData())
+        {
+            if (!item.Value.isComplete && item.Value.characterMissionType == type && _isActiveCharacterMission(item.Key))
+                item.Value.nowCount += count;
+        }
+        Singleton<UserData>.Instance.updateCharacterMissionDataList();
     }
 
     /// <summary>
@@ -73,14 +133,40 @@ public partial class GameData : Singleton<GameData>
     }
 
     /// <summary>
-    /// Left empty; calls to it change no state.
+    /// 진행 중인 캐릭터 미션(완료 안 된 앞의 4개)에 한 판의 결과를 더하고 저장합니다.
     /// </summary>
     public void checkCharacterMission(CHAR_ID charID, MODE_ID modeID, int score)
     {
+        foreach (KeyValuePair<CHAR_ID, UserData.CharacterMissionData> item in Singleton<UserData>.Instance.getCharacterMissionData())
+        {
+            UserData.CharacterMissionData data = item.Value;
+            MODE_ID missionMode;
+            MAP_ID missionMap;
+            if (data.isComplete || !_isActiveCharacterMission(item.Key))
+                continue;
+            if (_characterMissionMode.TryGetValue(data.characterMissionType, out missionMode) && missionMode != modeID)
+                continue;
+            if (_characterMissionMap.TryGetValue(data.characterMissionType, out missionMap) && missionMap != SelectMap)
+                continue;
+
+            if (data.characterMissionType <= CHARACTER_MISSION_TYPE.RELAY_BEST && score >= data.condition)
+                data.nowCount++;
+            else if (data.characterMissionType >= CHARACTER_MISSION_TYPE.TOTAL)
+                data.nowCount += score;
+        }
+        Singleton<UserData>.Instance.updateCharacterMissionDataList();
     }
 
+    /// <summary>
+    /// 표의 캐릭터마다 캐릭터 미션을 만들고(이미 있으면 그대로) 저장합니다.
+    /// </summary>
     public void updateCharacterMission()
     {
+        foreach (CHAR_ID charID in _characterMissionTable.Keys)
+        {
+            Singleton<UserData>.Instance.addCharcterMissionData(charID);
+        }
+        Singleton<UserData>.Instance.updateCharacterMissionDataList();
     }
 
     // 변신 갱신
@@ -537,18 +623,19 @@ public partial class GameData : Singleton<GameData>
 
     /// <summary>
     /// The atlas is chosen by comparing the selected character against enum thresholds from the
-    /// highest down. The enum order must therefore keep ICEQUEEN before JOKER before MAGNOLIA.
-    /// Example: a character at or after JOKER but before MAGNOLIA gets SkinButton3_Atlas.
-    /// Characters before ICEQUEEN fall through to the first atlas.
+    /// highest down. The enum order must therefore keep ICEQUEEN before JESTER before CHAR_NON.
+    /// Example: a character at or after JESTER but before CHAR_NON gets SkinButton3_Atlas.
+    /// Characters before ICEQUEEN fall through to the first atlas. SkinButton4_Atlas starts past
+    /// the last character (CHAR_NON), so no character of this build uses it yet.
     /// </summary>
     public string getSpecialButtonAtlasName(CHAR_ID charID)
     {
         BUTTON_ATLAS atlasID = BUTTON_ATLAS.FIRST;
-        if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_MAGNOLIA)
+        if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_NON)
         {
             atlasID = BUTTON_ATLAS.FOURTH;
         }
-        else if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_JOKER)
+        else if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_JESTER)
         {
             atlasID = BUTTON_ATLAS.THIRD;
         }

@@ -302,7 +302,7 @@ public partial class GameData : Singleton<GameData>
     /// <param name="type">Type. SOUND_TYPE</param>
     public void playSound(SOUND_TYPE type)
     {
-        if (type == SOUND_TYPE.COIN_NORMAL)
+        if (type == SOUND_TYPE.COIN)
         {
             GameMgr.GetComponent<GameMgr>().Player.GetComponent<PlayerMove>().playCoinSound();
         }

@@ -775,7 +775,7 @@ public partial class GameData : Singleton<GameData> {
 		UNLOCK_TYPE unlockType = CharacterPath [charID].unlockType;
 		
 		
-		if( unlockType == UNLOCK_TYPE.NORMAL ){
+		if( unlockType == UNLOCK_TYPE.BEST ){
 			
 			if( bestScore >= CharacterPath [charID].BestCount)
 				isUnlock = true;

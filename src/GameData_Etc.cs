@@ -529,6 +529,7 @@ public partial class GameData : Singleton<GameData> {
 		BEST,
 		TIME,
 		BATTLE,
+		NONE,			// 아직 스테이지를 고르지 않음
 	}
 
 	/// <summary>

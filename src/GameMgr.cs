@@ -366,7 +366,7 @@ public class GameMgr : MonoBehaviour
 		
 		Singleton<GameData>.Instance.BestScore = Singleton<UserData>.Instance.BestScore;
 		
-		if (Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.NONE)
+		if (Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.PET_EMPTY)
 		{
 			Pet.transform.GetComponent<Renderer>().enabled = false;
 		}
@@ -2340,7 +2340,7 @@ public class GameMgr : MonoBehaviour
 		{
 			// The animal character changes with any pet but never reports a combine, so its pet
 			// stays visible.
-			if ((petID != GameData.PET_ID.NONE) && !isRealModeCombinePet)
+			if ((petID != GameData.PET_ID.PET_EMPTY) && !isRealModeCombinePet)
 			{
 				Singleton<GameData>.Instance.CharacterPath[GameData.CHAR_ID.CHAR_ANIMAL].aniName.aniLeft = "animal2_left";
 				Singleton<GameData>.Instance.CharacterPath[GameData.CHAR_ID.CHAR_ANIMAL].aniName.aniRight = "animal2_right";

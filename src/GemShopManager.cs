@@ -60,7 +60,7 @@ public class GemShopManager : MonoBehaviour {
 	void Start () {
         // Korean fills the plain labels and every other language fills the En labels. Only one set
         // of count and bonus labels is written per run.
-        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE.KOREAN)
+        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
         {
             itemPrice1.text = itemPrice1_KRW;
             itemPrice2.text = itemPrice2_KRW;

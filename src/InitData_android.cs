@@ -253,7 +253,7 @@ public class InitData_android : Singleton<InitData_android>
 			
 			// pre character ID 가져오기
 			userData.preCharID= GameData.CHAR_ID.CHAR_NON;
-			string pre_char_id = Singleton<SaveData>.Instance.getData(SaveData.SAVE_DATA.PRE_CHAR_ID);
+			string pre_char_id = Singleton<SaveData>.Instance.getData(SaveData.SAVE_DATA.PRE_CHARACTER);
 			if(pre_char_id != string.Empty) {
 				userData.preCharID =(GameData.CHAR_ID) Convert.ToInt32(pre_char_id);
 			}
@@ -910,13 +910,13 @@ public class InitData_android : Singleton<InitData_android>
 		int year = DateTime.Today.Year;
 		bool isNextDay = year > userData.lateYear || (year == userData.lateYear && day > userData.lateDay);
 		if(userData.lateDay < 0 || isNextDay) {
-			++userData.conditionDictionary[GameData.CHAR_CONDITION.CHAR_CONDITION_DAY];
+			++userData.conditionDictionary[GameData.CHAR_CONDITION.CONDITION_KUNGFU];
 		}
 		
 		string saturday = "Saturday";		
 		// 날짜가 다음 날이고 day of week가 saturday이면
 		if(isNextDay && today == saturday) {
-			++userData.conditionDictionary[GameData.CHAR_CONDITION.CHAR_CONDITION_WEEKEND];
+			++userData.conditionDictionary[GameData.CHAR_CONDITION.CONDITION_MAGICAN];
 		}
 		
 		// late day와 day of week를 업데이트 한다

@@ -46,7 +46,7 @@ private System.Action<GameData.CHAR_ID> _moveCharacterShop;
 		{
 			_isActiveMysteryBox = true;
 			// The button art holds text, so Korean and other languages use separate sprites.
-			if(Singleton<LanguageMgr>.Instance.LanguageType == LangType.KOREAN)
+			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 			{
 				missionDailyRewardButton.GetComponent<UISprite>().spriteName = "ui_mission_daily_box_button";
 			}
@@ -58,7 +58,7 @@ private System.Action<GameData.CHAR_ID> _moveCharacterShop;
 		else
 		{
 			_isActiveMysteryBox = false;
-			if(Singleton<LanguageMgr>.Instance.LanguageType == LangType.KOREAN)
+			if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 			{
 				missionDailyRewardButton.GetComponent<UISprite>().spriteName = "ui_mission_daily_box_button_off";
 			}

@@ -35,7 +35,7 @@ private readonly int MISSION_WEEKLY_COIN_COUNT = 1000;
 
 	void Start()
 	{
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LangType.KOREAN)
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 		{
 			missionWeeklyResetText.GetComponent<UISprite>().spriteName = "ui_weekly_reset_text_ko";
 		}

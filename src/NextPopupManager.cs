@@ -62,8 +62,8 @@ public class NextPopupManager : MonoBehaviour {
 
 		int totalScore = Singleton<UserData>.Instance.TotalScore;
 
-		// Only the KR language gets KIDDING entries. There the mix depends on total score.
-		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KR)
+		// Only the Korean language gets KIDDING entries. There the mix depends on total score.
+		if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 		{
 			// 16 entries: 2 tip, 8 kidding, 2 coin and one each of bonus, gem, weekly and
 			// elevator.

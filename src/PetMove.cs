@@ -21,7 +21,7 @@ public class PetMove : MonoBehaviour {
         // Chameleon clip suffixes start at 1, not 0.
         _aniIndex = 1;
 
-        if (Singleton<UserData>.Instance.selectedPetID != GameData.PET_ID.NONE)
+        if (Singleton<UserData>.Instance.selectedPetID != GameData.PET_ID.PET_EMPTY)
         {
             string aniname = Singleton<GameData>.Instance.PetPath[Singleton<GameData>.Instance.SelectPet].aniIdle;
             anim.Play(aniname);
@@ -30,7 +30,7 @@ public class PetMove : MonoBehaviour {
 
     public void petAnimation(bool isWalking)
     {
-        if (Singleton<GameData>.Instance.Failed == true || Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.NONE)
+        if (Singleton<GameData>.Instance.Failed == true || Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.PET_EMPTY)
         {
             return;
         }
@@ -77,7 +77,7 @@ public class PetMove : MonoBehaviour {
 
     public void setPosition(Vector3 pos, bool isTurn)
     {
-        if (Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.NONE)
+        if (Singleton<UserData>.Instance.selectedPetID == GameData.PET_ID.PET_EMPTY)
         {
             return;
         }

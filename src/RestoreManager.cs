@@ -19,7 +19,7 @@ public class RestoreManager : MonoBehaviour {
 	/// </summary>
 	public void showClosePopup(){
 		savingText.SetActive (true);
-		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN) {
+		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 			savingText.GetComponent<UISprite>().spriteName = "ui_saving_kr";
 		} else {
 			savingText.GetComponent<UISprite>().spriteName = "ui_saving_en";
@@ -35,7 +35,7 @@ public class RestoreManager : MonoBehaviour {
 	public void runRestoreText(){
 		restoreBg.SetActive (false);
 
-		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN) {
+		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 			restoreAnimation.GetComponent<tk2dSpriteAnimator> ().Play ("restore_kr");
 		} else {
 			restoreAnimation.GetComponent<tk2dSpriteAnimator> ().Play ("restore_en");
@@ -45,7 +45,7 @@ public class RestoreManager : MonoBehaviour {
 	public void showRestorePopup(){
 		restoreAnimation.SetActive (false);
 		restoreBg.SetActive (true);
-		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN) {
+		if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
 			restoreText.GetComponent<UISprite>().spriteName = "ui_restore_kr_complete";
 		} else {
 			restoreText.GetComponent<UISprite>().spriteName = "ui_restore_en_complete";

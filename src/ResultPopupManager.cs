@@ -669,7 +669,7 @@ public class ResultPopupManager : MonoBehaviour {
 			score = (int)(score * Singleton<UserData>.Instance.multiplePet);
 		}
 		Singleton<UserData>.Instance.updatePetCount(Singleton<UserData>.Instance.selectedPetID, count + score);
-		Singleton<UserData>.Instance.conditionDictionary[GameData.CHAR_CONDITION.CONDITION_IMPRESSIVE_SHOW_1]++;
+		Singleton<UserData>.Instance.conditionDictionary[GameData.CHAR_CONDITION.CONDITION_SPECIAL]++;
 		Singleton<SaveData>.Instance.setData(SaveData.SAVE_DATA.CONDITION, Singleton<SaveData>.Instance.getDictionaryToString(Singleton<UserData>.Instance.conditionDictionary));
 		Singleton<GameData>.Instance.UIMgr.GetComponent<UISpriteMgr>().UnLookCharacterShow();
 		CheckAchievement();
@@ -1059,7 +1059,7 @@ public class ResultPopupManager : MonoBehaviour {
 			flag = true;
 			int index = UnityEngine.Random.Range(0, list.Count);
 			GameData.FEATURED_TYPE featured_TYPE = list[index];
-			if (featured_TYPE == GameData.FEATURED_TYPE.PET_GOLDENPIG && Singleton<GameData>.Instance.getIsUnlockPet(GameData.PET_ID.PET_GOLDENPIG))
+			if (featured_TYPE == GameData.FEATURED_TYPE.GOLD_PIG && Singleton<GameData>.Instance.getIsUnlockPet(GameData.PET_ID.PET_GOLDENPIG))
 			{
 				Debug.Log("FEATURED HAVE ITEM GOLD PIG");
 				return false;

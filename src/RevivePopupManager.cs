@@ -39,7 +39,7 @@ public class RevivePopupManager : MonoBehaviour {
         scorePanel.SetActive(true);
 
         if (reviveType == REVIVE_TYPE.NORMAL || reviveType == REVIVE_TYPE.BATTLE) {
-            if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LanguageTypes.LT_KO) {
+            if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
                 titleText.GetComponent<UISprite>().spriteName = "ui_revive_continue_ko";
             } else {
                 titleText.GetComponent<UISprite>().spriteName = "ui_revive_continue_en";
@@ -74,7 +74,7 @@ public class RevivePopupManager : MonoBehaviour {
                 }
             }
         } else {
-            if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LanguageTypes.LT_KO) {
+            if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
                 titleText.GetComponent<UISprite>().spriteName = "ui_revive_retry_ko";
             } else {
                 titleText.GetComponent<UISprite>().spriteName = "ui_revive_retry_en";

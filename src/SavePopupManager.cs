@@ -5,7 +5,7 @@ public class SavePopupManager : MonoBehaviour {
     public GameObject saveLabel;
 
     private void Start() {
-        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LanguageTypes.LT_KO) {
+        if (Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN) {
             saveLabel.GetComponent<UILabel>().text = "저장할까요?";
         } else {
             saveLabel.GetComponent<UILabel>().text = "Do you want to save?";

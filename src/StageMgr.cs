@@ -1174,10 +1174,10 @@ public class StageMgr : MonoBehaviour {
                 _createTimeFinish(gameObject);
             }
         }
-        else if (Singleton<GameData>.Instance.SelectMode == GameData.MODE_ID.EASY && Singleton<GameData>.Instance.SelectMap != GameData.MAP_ID.MAP_BONUS)
+        else if (Singleton<GameData>.Instance.SelectMode == GameData.MODE_ID.NORMAL && Singleton<GameData>.Instance.SelectMap != GameData.MAP_ID.MAP_BONUS)
         {
             // The best marker is placed when the build reaches the saved best score. It is only
-            // done in EASY mode, which is where the best is shown on the staircase itself.
+            // done in NORMAL mode, which is where the best is shown on the staircase itself.
             if (Singleton<UserData>.Instance.BestScore != 0 && Singleton<UserData>.Instance.BestScore == _stairsCount)
             {
                 _bestObject.SetActive(true);

@@ -1246,7 +1246,7 @@ class UISpriteMgr : MonoBehaviour
 		}
 
 		// Outside Korean, one pet fewer is counted in the total.
-		if(Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LANGUAGE_TYPE.KOREAN)
+		if(Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 		{
 			totalCount--;
 		}
@@ -1380,7 +1380,7 @@ class UISpriteMgr : MonoBehaviour
 
 				if(typedPetID == GameData.PET_ID.PET_NON || 
 					typedPetID == GameData.PET_ID.PET_MAX ||
-					(Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LANGUAGE_TYPE.KOREAN && typedPetID == GameData.PET_ID.PET_RAIKY))
+					(Singleton<LanguageMgr>.Instance.LanguageType != LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN && typedPetID == GameData.PET_ID.PET_RAIKY))
 				{
 					CollectionInfoList[collectionIndex].iconObject.SetActive(false);
 
@@ -2297,7 +2297,7 @@ class UISpriteMgr : MonoBehaviour
 
 				Singleton<GameData>.Instance.GameMgr.GetComponent<GameMgr>().timeModeLabel.text = "0:00.00";
                 
-				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN)
+				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 				{
 					tutorialTimeMode.enabled = true;
 				}
@@ -2429,7 +2429,7 @@ class UISpriteMgr : MonoBehaviour
 			{
 				// The warning sprites are picked by language before _initGameUI hides the mode
 				// panels. The thief panel is shown again after that.
-				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN)
+				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 				{
 					ThiefModeWarning.spriteName = "ui_stop_thief_korean";
 					ThiefModeWarningOn.spriteName = "ui_stop_thief_korean_on";
@@ -2461,7 +2461,7 @@ class UISpriteMgr : MonoBehaviour
 			}
 			else if(Singleton<GameData>.Instance.SelectMode == GameData.MODE_ID.MEGAVOLT)
 			{
-				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN)
+				if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 				{
 					MegaVoltModeWarning.spriteName = "ui_mega_volt_kr";
 					MegaVoltModeWarningOn.spriteName = "ui_mega_volt_kr_on";
@@ -3239,7 +3239,7 @@ class UISpriteMgr : MonoBehaviour
 						// For the Korean language only, TNK is considered, and then only every
 						// other time and only when its interstitial has loaded. If it has not
 						// loaded, AdMob is used instead.
-						if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.KOREAN)
+						if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
 						{
 							if(Singleton<UserData>.Instance.inmobiAdCount % 2 == 0)
 							{

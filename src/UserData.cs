@@ -960,7 +960,7 @@ public class UserData : Singleton<UserData>
 			JsonData jsonData = JsonMapper.ToObject(k.Value);
 			int nowCount = Convert.ToInt32(jsonData["nowcount"].ToString());
 			bool isComplete = Convert.ToBoolean(jsonData["iscomplete"].ToString());
-			if(k.Key == GameData.CHAR_ID.NONE){
+			if(k.Key == GameData.CHAR_ID.CHAR_NON){
 				Debug.Log("MISSION CHARACTER = "+k.Key+"   IS COMPLETE = "+isComplete);
 			}
 			// The mission is rebuilt from the game's definition; only nowcount and iscomplete come
@@ -1124,7 +1124,7 @@ public class UserData : Singleton<UserData>
 			setMissionData(GameData.MISSION_TYPE.CHAR_TOTAL,charData.level,charData.count+score);
 		}
 		
-		if(modeID == GameData.MODE_ID.NONE){
+		if(modeID == GameData.MODE_ID.NORMAL){
 			MissionData bestData = getMissionData(GameData.MISSION_TYPE.BEST);
 			int nowBestLevel = bestData.level;
 			// A level equal to the table length means every BEST step is done, and indexing would
@@ -1552,7 +1552,7 @@ public class UserData : Singleton<UserData>
 		List<DailyMissionData> dataList = getDailyMissionData();
 		for(int i=0;i<dataList.Count;i++){
 			DailyMissionData data = dataList[i];
-			// SCORE missions count runs whose score reaches the condition; every other type adds
+			// BEST missions count runs whose score reaches the condition; every other type adds
 			// the score itself. count can grow past maxCount, and completion checks use count >=
 			// maxCount.
 			if(data.charID == charID){
@@ -1560,7 +1560,7 @@ public class UserData : Singleton<UserData>
 				int condition = data.condition;
 				int cnt = data.count;
 				int maxCnt = data.maxCount;
-				if(type == GameData.DAILY_MISSION_TYPE.SCORE){
+				if(type == GameData.DAILY_MISSION_TYPE.BEST){
 					if(score >= condition){
 						cnt++;
 						setDailyMissionData(i,type,charID,condition,cnt,maxCnt);

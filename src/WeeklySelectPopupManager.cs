@@ -111,7 +111,7 @@ public class WeeklySelectPopupManager : MonoBehaviour
             Singleton<UserData>.Instance.missionWeeklyNowSet = null;
             Singleton<UserData>.Instance.isCompleteWeeklySet[missionSet] = true;
 
-            Singleton<SaveData>.Instance.setData(SaveData.SAVE_DATA.MISSION_WEEKLY_GET_REWARD, Singleton<SaveData>.Instance.getDictionaryToString(Singleton<UserData>.Instance.isCompleteWeeklySet));
+            Singleton<SaveData>.Instance.setData(SaveData.SAVE_DATA.MISSION_WEEKLY_COMPLETE, Singleton<SaveData>.Instance.getDictionaryToString(Singleton<UserData>.Instance.isCompleteWeeklySet));
             Singleton<SaveData>.Instance.updateSaveData();
 
             // This set is marked complete and saved before retrying, so each pass removes one
@@ -209,7 +209,7 @@ public class WeeklySelectPopupManager : MonoBehaviour
 
         // Both sprite names get a language suffix, for example "ui_weekly_select_title_oz" becomes
         // "ui_weekly_select_title_oz_en" for any language other than Korean.
-        if(Singleton<LanguageMgr>.Instance.LanguageType == GameData.LANGUAGE_TYPE.KO)
+        if(Singleton<LanguageMgr>.Instance.LanguageType == LanguageMgr.LANGUAGE_TYPE.LANGUAGE_KOREAN)
         {
             title = "ui_weekly_select_text_ko";
             setName = setName + "_ko";

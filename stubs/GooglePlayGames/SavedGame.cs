@@ -1,0 +1,75 @@
+// Stand-in for the Google Play Games plug-in's saved games (GooglePlayGames.BasicApi.SavedGame): each saved
+// game is a file under Application.persistentDataPath.
+using System;
+using System.IO;
+using UnityEngine;
+
+namespace GooglePlayGames.BasicApi.SavedGame
+{
+	public enum SavedGameRequestStatus { Success = 1, TimeoutError = -1, InternalError = -2, AuthenticationError = -3, BadInputError = -4 }
+
+	public enum ConflictResolutionStrategy { UseLongestPlaytime, UseOriginal, UseUnmerged }
+
+	public interface ISavedGameMetadata
+	{
+		bool IsOpen { get; }
+		string Filename { get; }
+		string Description { get; }
+	}
+
+	public struct SavedGameMetadataUpdate
+	{
+		public string UpdatedDescription;
+
+		public class Builder
+		{
+			string _description;
+
+			public Builder WithUpdatedDescription(string description) { _description = description; return this; }
+
+			public SavedGameMetadataUpdate Build() { return new SavedGameMetadataUpdate { UpdatedDescription = _description }; }
+		}
+	}
+
+	public interface ISavedGameClient
+	{
+		void OpenWithAutomaticConflictResolution(string filename, DataSource source, ConflictResolutionStrategy resolutionStrategy,
+			Action<SavedGameRequestStatus, ISavedGameMetadata> callback);
+		void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback);
+		void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData,
+			Action<SavedGameRequestStatus, ISavedGameMetadata> callback);
+	}
+
+	class SavedGameClient : ISavedGameClient
+	{
+		class Metadata : ISavedGameMetadata
+		{
+			public bool IsOpen { get; set; }
+			public string Filename { get; set; }
+			public string Description { get; set; }
+		}
+
+		static string _path(string filename) { return Path.Combine(Application.persistentDataPath, "savedgame-" + filename + ".bin"); }
+
+		public void OpenWithAutomaticConflictResolution(string filename, DataSource source, ConflictResolutionStrategy resolutionStrategy,
+			Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
+		{
+			callback(SavedGameRequestStatus.Success, new Metadata { IsOpen = true, Filename = filename, Description = string.Empty });
+		}
+
+		public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback)
+		{
+			string path = _path(metadata.Filename);
+			completedCallback(SavedGameRequestStatus.Success, File.Exists(path) ? File.ReadAllBytes(path) : new byte[0]);
+		}
+
+		public void CommitUpdate(ISavedGameMetadata metadata, SavedGameMetadataUpdate updateForMetadata, byte[] updatedBinaryData,
+			Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
+		{
+			Directory.CreateDirectory(Application.persistentDataPath);
+			File.WriteAllBytes(_path(metadata.Filename), updatedBinaryData);
+			Debug.Log("Saved game " + metadata.Filename + ": " + updatedBinaryData.Length + " bytes (" + updateForMetadata.UpdatedDescription + ")");
+			callback(SavedGameRequestStatus.Success, new Metadata { IsOpen = false, Filename = metadata.Filename, Description = updateForMetadata.UpdatedDescription });
+		}
+	}
+}
