@@ -55,6 +55,27 @@ public static class Scene
 		MissionManager missions = uiMgr.MissionUI.GetComponent<MissionManager>();
 		for (int i = 0; i < 4; i++)
 			missions.missionLevelList.Add(Child<MissionCellManager>(uiMgr.MissionUI, "missionLevel" + (i + 1)).gameObject);
+		// The four skin icons of the character and pet shops.
+		for (int i = 0; i < 4; i++)
+		{
+			CharacterShopManager.SkinIconInfo skin = new CharacterShopManager.SkinIconInfo();
+			skin.iconBg = Child<UISprite>(uiMgr.ShopUI.GetComponent<CharacterShopManager>().shopDownSkinPanel, "skinIcon" + (i + 1)).gameObject;
+			skin.icon = Child<UISprite>(skin.iconBg, "icon");
+			uiMgr.ShopUI.GetComponent<CharacterShopManager>().SkinIconList.Add(skin);
+			PetShopManager.PetSkinIconInfo petSkin = new PetShopManager.PetSkinIconInfo();
+			petSkin.iconBg = Child<UISprite>(uiMgr.PetShopUI.GetComponent<PetShopManager>().shopPetSkinPanel, "petSkinIcon" + (i + 1)).gameObject;
+			petSkin.icon = Child<UISprite>(petSkin.iconBg, "icon");
+			uiMgr.PetShopUI.GetComponent<PetShopManager>().PetSkinIconList.Add(petSkin);
+		}
+		// The realtime rival is made by GameMgr.createPlayerEnemy; the scene leaves the field empty.
+		gameMgr.PlayerEnemy = null;
+		// Cloud save popups (hidden until shown): the save question, the restore question, the restore screen.
+		uiMgr.savePopup.GetComponent<SavePopupManager>();
+		uiMgr.savePopup.SetActive(false);
+		uiMgr.RestorePopupUI.GetComponent<RestorePopupManager>();
+		uiMgr.RestorePopupUI.SetActive(false);
+		uiMgr.RestoreUI.GetComponent<RestoreManager>();
+		uiMgr.RestoreUI.SetActive(false);
 
 		Host.Frame();
 		Native("DeviceLanguages", Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en");

@@ -74,6 +74,9 @@ public class RequestServer : Singleton<RequestServer>
 
 	void Update()
 	{
+		// 답을 기다리는 동안 한 프레임은 적어도 그 프레임 길이만큼 걸린다 (프레임이 실제 시간보다 빨리 돌 때)
+		if (_requestList.Count > 0)
+			Task.WaitAny(_requestList.ConvertAll(r => (Task)r.task).ToArray(), TimeSpan.FromSeconds(Time.deltaTime));
 		foreach (Request request in _requestList.ToArray())
 		{
 			if (!request.task.IsCompleted)
