@@ -54,7 +54,7 @@ public static class Scene
 		gameMgr.PlayerPrefab.name = "Player_Prefab";
 		MissionManager missions = uiMgr.MissionUI.GetComponent<MissionManager>();
 		for (int i = 0; i < 4; i++)
-			missions.missionLevelList.Add(Child<MissionCellManager>(uiMgr.MissionUI, "missionLevel" + (i + 1)).gameObject);
+			missions.missionLevelList.Add(Child<MissionCellManager>(missions.missionLevelBg, "missionLevel" + (i + 1)).gameObject);
 		// The four skin icons of the character and pet shops.
 		for (int i = 0; i < 4; i++)
 		{
@@ -67,8 +67,87 @@ public static class Scene
 			petSkin.icon = Child<UISprite>(petSkin.iconBg, "icon");
 			uiMgr.PetShopUI.GetComponent<PetShopManager>().PetSkinIconList.Add(petSkin);
 		}
+		// The mission popup's four character-mission cells and three weekly reward cells; the collection's row prefab with its four icons.
+		for (int i = 0; i < 4; i++)
+			missions.missionCharacterBg.GetComponent<MissionCharacterManager>().missionCharacterList.Add(Child<MissionCharacterCellManager>(missions.missionCharacterBg.GetComponent<MissionCharacterManager>().missionIngPanel, "missionCharacter" + (i + 1)).gameObject);
+		missions.missionWeeklyBg.GetComponent<MissionWeeklyManager>().missionWeeklyList = new System.Collections.Generic.List<MissionWeeklyManager.MissionWeeklyCell>();
+		for (int i = 0; i < 3; i++)
+		{
+			MissionWeeklyManager.MissionWeeklyCell weekly = new MissionWeeklyManager.MissionWeeklyCell();
+			GameObject cell = Child<UISprite>(missions.missionWeeklyBg, "missionWeekly" + (i + 1)).gameObject;
+			weekly.on = Child<UISprite>(cell, "on").gameObject;
+			weekly.off = Child<UISprite>(cell, "off").gameObject;
+			weekly.item = Child<UISprite>(cell, "item").gameObject;
+			weekly.complete = Child<UISprite>(cell, "complete").gameObject;
+			weekly.arrow = Child<UISprite>(cell, "arrow").gameObject;
+			weekly.active = Child<UISprite>(cell, "active").gameObject;
+			weekly.label = Child<UILabel>(cell, "label").gameObject;
+			weekly.name = Child<UILabel>(cell, "name").gameObject;
+			missions.missionWeeklyBg.GetComponent<MissionWeeklyManager>().missionWeeklyList.Add(weekly);
+		}
+		GameObject collectionRow = uiMgr.CollectionUI.GetComponent<CollectionManager>().collectionCharacterCellPrefab;
+		for (int i = 0; i < 4; i++)
+		{
+			CollectionCharacterCellManager.CollectionInfo icon = new CollectionCharacterCellManager.CollectionInfo();
+			icon.iconObject = Child<UISprite>(collectionRow, "icon" + (i + 1)).gameObject;
+			icon.iconGradeObject = Child<UISprite>(icon.iconObject, "grade").gameObject;
+			icon.iconMedalObject = Child<UISprite>(icon.iconObject, "medal").gameObject;
+			icon.sale = Child<UISprite>(icon.iconObject, "sale").gameObject;
+			collectionRow.GetComponent<CollectionCharacterCellManager>().CollectionInfoList.Add(icon);
+		}
+		// The weekly select popup with its four character cells.
+		WeeklySelectPopupManager weeklySelect = uiMgr.WeeklySelectPopupUI.AddComponent<WeeklySelectPopupManager>();
+		for (int i = 0; i < 4; i++)
+		{
+			WeeklySelectPopupManager.CharacterCell cell = new WeeklySelectPopupManager.CharacterCell();
+			cell.cell = Child<WeeklySelectCellManager>(uiMgr.WeeklySelectPopupUI, "weeklyCell" + (i + 1)).gameObject;
+			cell.cell.GetComponent<WeeklySelectCellManager>().select = cell.select = Child<UISprite>(cell.cell, "select").gameObject;
+			cell.character = Child<UISprite>(cell.cell, "character").gameObject;
+			cell.name = Child<UILabel>(cell.cell, "name");
+			cell.off = Child<UISprite>(cell.cell, "off").gameObject;
+			cell.complete = Child<UISprite>(cell.cell, "complete").gameObject;
+			weeklySelect.characterList.Add(cell);
+		}
+		// The unlock popups go by the names the game finds them by; the character popup holds its parts and starts hidden.
+		uiMgr.Popup.name = "CharacterPopup";
+		uiMgr.UnLookCharacterPopup.name = "UnLookPopup";
+		uiMgr.shopUnlockPopup.name = "shopCharacterPopup";
+		uiMgr.shopUnlockCharacterPopup.name = "shopUnLookPopup";
+		uiMgr.shopUnlockCharacterPopup.transform.parent = uiMgr.shopUnlockPopup.transform;
+		foreach (Component part in new Component[] { uiMgr.UnLookCharacterPopup.transform, uiMgr.unlockPopupCharacter.transform, uiMgr.unlockPopupMode.transform, uiMgr.unlock_title, uiMgr.unlockName, uiMgr.unlockNameLabel })
+			part.transform.parent = uiMgr.Popup.transform;
+		foreach (Component part in new Component[] { uiMgr.UnlockPopup.transform, uiMgr.UnlockPopupBg, uiMgr.UnlockPopupText })
+			part.transform.parent = uiMgr.UnlockPopupPanel.transform;
+		// The coin and gem labels of each screen, by the names the game also finds them by.
+		uiMgr.MainUICoin.name = "main_coin";
+		uiMgr.GameUICoin.name = "game_coin";
+		uiMgr.ShopUICoin.name = "shop_coin";
+		uiMgr.ShopUIGem.name = "shop_gem";
+		uiMgr.PetShopUICoin.name = "pet_coin";
+		uiMgr.PetShopUIGem.name = "pet_gem";
+		uiMgr.MapShopUICoin.name = "map_coin";
+		uiMgr.MapShopUIGem.name = "map_gem";
+		uiMgr.ShopUICoin.transform.parent = uiMgr.ShopUIGem.transform.parent = uiMgr.ShopUI.transform;
+		uiMgr.PetShopUICoin.transform.parent = uiMgr.PetShopUIGem.transform.parent = uiMgr.PetShopUI.transform;
+		uiMgr.MapShopUICoin.transform.parent = uiMgr.MapShopUIGem.transform.parent = uiMgr.MapShopUI.transform;
+		// The shop buttons and labels the game finds by name sit on their shop screens.
+		foreach (string name in new string[] { "select", "left_on", "right_on", "buy_best", "buy_total", "buy_condition_label", "shopDown", "shopDownCondition", "buy_pet1", "buy_pet2" })
+			GameObject.Find(name).transform.parent = uiMgr.ShopUI.transform;
+		foreach (string name in new string[] { "pet_select", "pet_left_on", "pet_right_on" })
+			GameObject.Find(name).transform.parent = uiMgr.PetShopUI.transform;
+		MysteryBoxManager mystery = uiMgr.MysteryBoxPopupUI.GetComponent<MysteryBoxManager>();
+		mystery.rewardLabel.transform.parent = mystery.rewardPanel.transform;
+		// Popups of the shops and missions, hidden until opened.
+		foreach (GameObject popup in new GameObject[] { uiMgr.MissionUI, uiMgr.GemShopUI, uiMgr.GachaPopupUI, uiMgr.MysteryBoxPopupUI, uiMgr.FeaturedPanel, uiMgr.CollectionUI, uiMgr.WeeklySelectPopupUI, uiMgr.Popup, uiMgr.UnlockPopupPanel, uiMgr.shopUnlockPopup })
+			popup.SetActive(false);
+		collectionRow.SetActive(false);
+		uiMgr.CollectionUI.GetComponent<CollectionManager>().collectionCellPrefab.SetActive(false);
 		// The realtime rival is made by GameMgr.createPlayerEnemy; the scene leaves the field empty.
 		gameMgr.PlayerEnemy = null;
+		// The in-run coin label is the object GameMgr finds as "game_coin" (elevator purchase).
+		uiMgr.GameUICoin.name = "game_coin";
+		// The hard-mode gauge's first bar (the one that empties last) is the bar GameMgr reads for the fall.
+		gameMgr.GuageHardModeBar = gameMgr.GuageBarList[0].guageBar;
 		// Cloud save popups (hidden until shown): the save question, the restore question, the restore screen.
 		uiMgr.savePopup.GetComponent<SavePopupManager>();
 		uiMgr.savePopup.SetActive(false);
@@ -76,6 +155,31 @@ public static class Scene
 		uiMgr.RestorePopupUI.SetActive(false);
 		uiMgr.RestoreUI.GetComponent<RestoreManager>();
 		uiMgr.RestoreUI.SetActive(false);
+		// Made at run time (the scene leaves them empty): the exit and cross promotion popups, the full-screen effect.
+		uiMgr.exitPromotionPanel = null;
+		uiMgr.crossPromotionPanel = null;
+		uiMgr.crossPromotionPopup = null;
+		uiMgr.effectFull = null;
+		// The cross promotion prefab carries its CrossPromotionManager; a prefab is an asset, not a live scene object.
+		GameObject prefabs = new GameObject("Prefabs");
+		prefabs.SetActive(false);
+		uiMgr.crossPromotionPrefab.transform.parent = prefabs.transform;
+		uiMgr.crossPromotionPrefab.AddComponent<CrossPromotionManager>();
+		// The dragon egg roulette prefab and its four egg cells.
+		uiMgr.dragonEggSelectPrefab.transform.parent = prefabs.transform;
+		DragonEggSelectPopupManager eggSelect = uiMgr.dragonEggSelectPrefab.AddComponent<DragonEggSelectPopupManager>();
+		for (int i = 0; i < 4; i++)
+		{
+			DragonEggSelectPopupManager.CharacterCell egg = new DragonEggSelectPopupManager.CharacterCell();
+			WeeklySelectCellManager eggCell = Child<WeeklySelectCellManager>(uiMgr.dragonEggSelectPrefab, "egg" + (i + 1));
+			egg.cell = eggCell.gameObject;
+			egg.character = Child<UISprite>(egg.cell, "character").gameObject;
+			egg.name = Child<UILabel>(egg.cell, "name");
+			egg.select = eggCell.select = Child<UISprite>(egg.cell, "select").gameObject;
+			egg.off = Child<UISprite>(egg.cell, "off").gameObject;
+			egg.complete = Child<UISprite>(egg.cell, "complete").gameObject;
+			eggSelect.characterList.Add(egg);
+		}
 
 		Host.Frame();
 		Native("DeviceLanguages", Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en");

@@ -35,9 +35,8 @@ public class GPGSProcess : MonoBehaviour
 			Singleton<GameData>.Instance.UIMgr.GetComponent<UISpriteMgr>().connectPopup.GetComponent<ConnectPopupManager>().showConnectPopup(GameData.CONNECT_TYPE.CONNECT);
 
 			tryLogin();
-			// The flag is cleared right after starting the coroutine, so the guard above never
-			// blocks a second call while a sign-in is pending.
-			_isTryLogin = false;
+			// The flag holds while the sign-in is pending; the sign-in callback clears it.
+			_isTryLogin = true;
         }
     }
 

@@ -235,8 +235,7 @@ public partial class GameData : Singleton<GameData>
             CHAR_ID charID = CHAR_ID.CHAR_SALESMAN;
             int startValue = 0;
 
-            // This branch adds to the daily list without clearing it first, unlike the other
-            // branch.
+            Singleton<UserData>.Instance.dailyMissionDataList.Clear();
             Singleton<UserData>.Instance.addDailyMissionData(DAILY_MISSION_TYPE.TOTAL, charID, startValue, 0, goalTotal);
         }
         else

@@ -579,6 +579,15 @@ public class InitData_android : Singleton<InitData_android>
 				userData.mysteryItemList = (List<GameData.MYSTERY_ITEM_TYPE>)mysteryItemBf.Deserialize(mysteryItemMs);
 			}
 			
+			// character mission
+			string characterMissionTemp = Singleton<SaveData>.Instance.getData(SaveData.SAVE_DATA.MISSION_CHARACTER);
+			if (characterMissionTemp != string.Empty)
+			{
+				BinaryFormatter characterMissionBf = new BinaryFormatter();
+				MemoryStream characterMissionMs = new MemoryStream(Convert.FromBase64String(characterMissionTemp));
+				userData.loadCharacterMissionDataList((Dictionary<GameData.CHAR_ID, string>)characterMissionBf.Deserialize(characterMissionMs));
+			}
+			
 			// character best score
 			string charBestTemp = Singleton<SaveData>.Instance.getData(SaveData.SAVE_DATA.CHARACTER_BEST_SCORE);
 			if(charBestTemp != string.Empty) {

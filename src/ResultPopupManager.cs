@@ -1034,7 +1034,7 @@ public class ResultPopupManager : MonoBehaviour {
 		thiefModeOverRewardLabel.transform.localPosition = new Vector3(0, -265, 0);
 	}
 
-	private bool _isShowFeaturedPopup()
+	public bool _isShowFeaturedPopup()
 	{
 		bool flag = false;
 		// The featured popup is tried only when showAdsCount is exactly 2 or 5. Showing one raises

@@ -13,6 +13,7 @@ public class ThiefMove : MonoBehaviour {
 	void Awake()
 	{
 		anim = GetComponent<tk2dSpriteAnimator>();
+		anim.Play("thief_idle");
 	}
 
 	// 방향을 바꾸며 한 계단 오른다

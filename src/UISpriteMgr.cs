@@ -3200,7 +3200,7 @@ class UISpriteMgr : MonoBehaviour
 	/// </summary>
 	public void showInterstitialAd(bool isOnlyAdMob = false)
 	{
-		// While _isShowFeaturedPopup returns false, this method always goes on to the ad checks.
+		// A featured offer shown in place of the ad skips the ad checks.
 		if(!_isShowFeaturedPopup())
 		{
 			float currentTime = Time.time;
@@ -3284,7 +3284,7 @@ class UISpriteMgr : MonoBehaviour
 
 	private bool _isShowFeaturedPopup()
 	{
-		return false;
+		return OverUI.GetComponent<ResultPopupManager>()._isShowFeaturedPopup();
 	}
 	
 	private void _showFeaturedPopup(GameData.FEATURED_TYPE type)

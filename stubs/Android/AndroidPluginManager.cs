@@ -27,8 +27,9 @@ public class AndroidPluginManager
 
 	public void AndroidPluginRestore() { Debug.Log("Android: restore purchases (nothing bought)"); }
 
-	public bool AndroidGetIsLoadedVideoAd() { return true; }
-	public bool AndroidIsLoadAdColony() { return true; }
+	// The plugin answers these by a message to Setup as well: an ad is always loaded here.
+	public bool AndroidGetIsLoadedVideoAd() { Send("SetIsLoadedVideo", "true"); return true; }
+	public bool AndroidIsLoadAdColony() { Send("IsLoadAdColony", "true"); return true; }
 
 	public void AndroidShowVideoAd() { Debug.Log("Android: video ad shown, watched to the end"); Send("CompleteRewardVideo", "true"); }
 	public void AndroidShowAdColony() { Debug.Log("Android: AdColony video shown, watched to the end"); Send("CompleteAdColony", "true"); }

@@ -14,7 +14,9 @@ public class UILabel : UIWidget
 
 public class UIBasicSprite : UIWidget
 {
-	public float fillAmount { get; set; } = 1f;
+	// NGUI keeps the fill within 0..1.
+	float _fillAmount = 1f;
+	public float fillAmount { get { return _fillAmount; } set { _fillAmount = System.Math.Max(0f, System.Math.Min(1f, value)); } }
 }
 
 public class UISprite : UIBasicSprite

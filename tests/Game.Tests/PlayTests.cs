@@ -1,0 +1,230 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>Plays as a player reading the stairs ahead: the turn button where the stairs change side, else climb.</summary>
+static class Stairs
+{
+	public static void Climb(int count)
+	{
+		for (int i = 0; i < count; i++)
+			TestScene.Run("tap GameMgr " + (NextIsTurn() != Singleton<UserData>.Instance.bSwap ? "onLeftButtonTouch" : "onRightButtonTouch"));
+	}
+
+	public static void Wrong()
+	{
+		TestScene.Run("tap GameMgr " + (NextIsTurn() != Singleton<UserData>.Instance.bSwap ? "onRightButtonTouch" : "onLeftButtonTouch"));
+	}
+
+	static bool NextIsTurn()
+	{
+		return Singleton<GameData>.Instance.GameManager.stageObj.GetComponent<StageMgr>().listStageBlock[Singleton<GameData>.Instance.StaircaseCount].turn;
+	}
+
+	/// <summary>Back to the title, which rebuilds the stairs for the player's progress.</summary>
+	public static void Title()
+	{
+		TestScene.Run("tap GameMgr onExitButtonTouch", "wait 0.5");
+	}
+
+	/// <summary>Plays one run of the given height that ends on a wrong step, and returns the screen after the fall.</summary>
+	public static string Run(int height)
+	{
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.3");
+		Climb(height);
+		Wrong();
+		return TestScene.Run("wait 3", "screen");
+	}
+}
+
+public class PlayTests
+{
+	static GameData GD { get { return Singleton<GameData>.Instance; } }
+	static UserData UD { get { return Singleton<UserData>.Instance; } }
+
+	[Fact]
+	public void RunFromTitleClimbsCollectsCoinsAndShowsResult()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1");
+		int coins = UD.coinCount;
+
+		string screen = Stairs.Run(60);
+
+		Assert.True(UD.coinCount > coins);
+		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
+		Assert.Contains("OverUI/ScoreLabel label \"60\"", screen);
+		Assert.Contains("OverUI/BestScoreLabel label \"60\"", screen);
+		Assert.Contains("game_coin label \"" + UD.coinCount + "\"", screen);
+	}
+
+	[Fact]
+	public void ShorterRunKeepsBestAndCoinsComeBackOnNextStart()
+	{
+		string dir = TestScene.Start();
+		TestScene.Run("wait 1");
+		Assert.Contains("OverUI/bestSpriteOn sprite ui_gameover_best_on", Stairs.Run(25));
+
+		string screen = Stairs.Run(10);
+		int coins = UD.coinCount;
+
+		Assert.DoesNotContain("bestSpriteOn", screen);
+		Assert.Contains("OverUI/ScoreLabel label \"10\"", screen);
+		Assert.Contains("OverUI/BestScoreLabel label \"25\"", screen);
+		TestScene.Start(dir);
+		Assert.Equal(25, UD.BestScore);
+		Assert.Equal(coins, UD.coinCount);
+	}
+
+	[Fact]
+	public void TutorialShowsOnFirstPlayUntilFirstTap()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1", "tap GameMgr onPlayButtonTouch", "wait 0.3");
+
+		Assert.Contains("tutorialPrefab(Clone) tk2d tutorial_touch", TestScene.Run("screen"));
+		Assert.True(GD.isActiveTutorialPopup);
+		Assert.Equal(1, UD.tutorialCount);
+
+		Stairs.Climb(1);
+		Assert.DoesNotContain("tutorialPrefab(Clone)", TestScene.Run("wait 0.1", "screen"));
+		Assert.False(GD.isActiveTutorialPopup);
+	}
+
+	[Fact]
+	public void GaugeDrainsFasterHigherUpAndEmptyGaugeEndsRun()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1", "tap GameMgr onPlayButtonTouch", "wait 0.3");
+		UISprite gauge = GD.GameManager.GuageBar;
+
+		Stairs.Climb(5);
+		float full = gauge.fillAmount;
+		TestScene.Run("wait 1");
+		Assert.InRange(full - gauge.fillAmount, 0.11f, 0.13f);
+
+		Stairs.Climb(60);
+		full = gauge.fillAmount;
+		TestScene.Run("wait 1");
+		Assert.InRange(full - gauge.fillAmount, 0.35f, 0.37f);
+
+		TestScene.Run("wait 5");
+		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
+		Assert.Equal(65, UD.BestScore);
+	}
+
+	// A normal run is offered a revive at 150 stairs or more, below the best, after 20 plays.
+	[Theory]
+	[InlineData(19, 170, false)]
+	[InlineData(20, 155, false)]
+	[InlineData(20, 170, true)]
+	public void ReviveIsOfferedOnlyNearTheBestAfterTwentyPlays(int plays, int best, bool offered)
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1");
+		UD.PlayCount = plays - 1;
+		UD.BestScore = best;
+		UD.gemCount = 50;
+		Stairs.Title();
+
+		Stairs.Run(155);
+
+		Assert.Equal(offered, GD.isActiveRevivePopup);
+		Assert.Equal(offered ? GameData.UI_SCENE.UI_GAMEING : GameData.UI_SCENE.UI_OVER, GD.UIScene);
+		if (!offered)
+			return;
+		TestScene.Run("tap revivePopupUI onSelectUseGem");
+		Assert.Equal(0, UD.gemCount);
+		Assert.False(GD.Failed);
+		Stairs.Climb(3);
+		Assert.Equal(158, GD.StaircaseCount);
+	}
+
+	[Fact]
+	public void NewRecordBadgeShowsPastHundredAboveBest()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1");
+		UD.BestScore = 120;
+		Stairs.Title();
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.3");
+		UISprite badge = GameObject.Find("ScoreNew").GetComponent<UISprite>();
+
+		Stairs.Climb(120);
+		Assert.False(badge.enabled);
+		Stairs.Climb(1);
+		Assert.True(badge.enabled);
+	}
+
+	[Fact]
+	public void ElevatorCostsTwoHundredCoinsUnlessARideIsFree()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1", "tap GameMgr onPlayButtonTouch", "wait 0.3");
+		UD.coinCount = 150;
+
+		TestScene.Run("tap GameMgr onDashButtonTouch", "wait 0.5");
+		Assert.False(GD.GameManager.isStartDash);
+		Assert.Equal(150, UD.coinCount);
+
+		UD.updateOnOff(GameData.ONOFF_ID.NEXT_ELEVATOR, true);
+		TestScene.Run("tap GameMgr onDashButtonTouch", "wait 12");
+		Assert.Equal(250, GD.StaircaseCount);
+		Assert.False(UD.onOffDictionary[GameData.ONOFF_ID.NEXT_ELEVATOR]);
+
+		Stairs.Wrong();
+		TestScene.Run("wait 3");
+		UD.coinCount = 200;
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.3", "tap GameMgr onDashButtonTouch");
+		Assert.Equal(0, UD.coinCount);
+		Assert.Contains("game_coin label \"0\"", TestScene.Run("screen"));
+		TestScene.Run("wait 12");
+		Assert.Equal(250, GD.StaircaseCount);
+	}
+
+	[Fact]
+	public void NextPopupComesBetweenFallAndResultAfterTenPlays()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1");
+		UD.PlayCount = 10;
+		UD.BestScore = 100;
+		Stairs.Title();
+
+		// The first ad waits for five games and thirty seconds of play.
+		for (int i = 0; i < 4; i++)
+			Assert.DoesNotContain("UIRoot/nextPopup/", Stairs.Run(2));
+		TestScene.Run("wait 30");
+		string screen = Stairs.Run(2);
+
+		Assert.Contains("UIRoot/nextPopup/", screen);
+		Assert.DoesNotContain("OverUI/ScoreLabel", screen);
+		screen = TestScene.Run("tap nextPopup onSelectNextButton", "screen");
+		Assert.Contains("OverUI/ScoreLabel label \"2\"", screen);
+		Assert.DoesNotContain("UIRoot/nextPopup/", screen);
+	}
+
+	[Fact]
+	public void PoolsHandOutFreedObjectsAgainAndShrinkAfterARun()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1");
+		MemoryPoolManager pool = MemoryPoolManager.getInstance();
+
+		GameObject coin = pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN);
+		coin.GetComponent<CoinManager>().playAnimation("coin_turn");
+		Assert.NotSame(coin, pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN));
+		coin.GetComponent<MemoryPoolObject>().setUse(false);
+		Assert.Same(coin, pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN));
+		Assert.Equal(20, pool.getObjectList(MemoryPoolManager.OBJECT_TYPE.COIN).Count);
+
+
+		// The bonus stage's dense coins grow the pools; its end cuts them back for the next run.
+		TestScene.Run("tap GameMgr onBonusButtonTouch", "wait 0.3");
+		for (int i = 0; i < 40; i++)
+			TestScene.Run("tap GameMgr onBonusUpButtonTouch");
+		Assert.True(pool.getObjectList(MemoryPoolManager.OBJECT_TYPE.COIN).Count > 25);
+		TestScene.Run("wait 12");
+		Assert.Equal(25, pool.getObjectList(MemoryPoolManager.OBJECT_TYPE.COIN).Count);
+		Assert.Empty(pool.getObjectList(MemoryPoolManager.OBJECT_TYPE.GREATE_COIN));
+	}
+}

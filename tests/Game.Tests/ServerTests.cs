@@ -1,0 +1,135 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+// Each coupon code is used by one test only: the stand-in server marks codes used for its whole run.
+public class ServerTests
+{
+	static string Log(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { TestScene.Run(commands); }
+		finally { Console.SetOut(console); }
+		return log.ToString();
+	}
+
+	static string Coupon(string code)
+	{
+		return Log("tap GameMgr onCouponButtonTouch", "type " + code, "wait 1");
+	}
+
+	const string Receipt = "native completePurchaseItem {\"itemIndex\":0,\"receipt1\":\"r1\",\"receipt2\":\"r2\"}";
+
+	[Fact]
+	public void CouponGivesItsCoins()
+	{
+		TestScene.Start();
+		int coins = Singleton<UserData>.Instance.coinCount;
+
+		Assert.Contains("message box COUPON_COMPLETE", Coupon("COIN1000"));
+		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
+		Assert.Contains("main_coin label \"" + (coins + 1000) + "\"", TestScene.Run("screen"));
+	}
+
+	[Fact]
+	public void PaidPurchaseIsRefusedByServer()
+	{
+		TestScene.Start();
+		AndroidPluginManager.GetInstance().answerPaid = true;
+		string log;
+		try { log = Log("tap GameMgr onGemBgButtonTouch", "tap GemShopUI onSelectBuyGemItem1", "wait 1"); }
+		finally { AndroidPluginManager.GetInstance().answerPaid = false; }
+
+		Assert.Contains("INAPP RESPONSE DATA = {\"error\":1}", log);
+		Assert.Contains("message box PURCHASE_FAILED", log);
+		Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
+		Assert.Empty(Singleton<UserData>.Instance.purchaseItemList);
+	}
+
+	[Fact]
+	public void CouponUsedUnknownOrWrongLength()
+	{
+		TestScene.Start();
+		Assert.Contains("COUPON_COMPLETE", Coupon("COIN0500"));
+		int coins = Singleton<UserData>.Instance.coinCount;
+
+		Assert.Contains("message box COUPON_USED", Coupon("COIN0500"));
+		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
+		Assert.DoesNotContain("message box", Coupon("COIN500"));
+		Assert.Equal(coins, Singleton<UserData>.Instance.coinCount);
+	}
+
+	[Fact]
+	public void CouponItemDataPayloadUpdatesItems()
+	{
+		TestScene.Start();
+		UserData ud = Singleton<UserData>.Instance;
+		int coins = ud.coinCount;
+
+		Assert.Contains("COUPON_COMPLETE", Coupon("RESTORE1"));
+		Assert.True(ud.charDictionary[GameData.CHAR_ID.CHAR_CHEERLEADER]);
+		Assert.StartsWith("1/", ud.petDictionary[GameData.PET_ID.PET_CAT]);
+		Assert.True(ud.mapDictionary[GameData.MAP_ID.MAP_JUNGLE]);
+		Assert.Equal(coins + 300, ud.coinCount);
+		Assert.Equal(20, ud.gemCount);
+	}
+
+	[Fact]
+	public void EmptyReplyIsNetworkError()
+	{
+		TestScene.Start();
+		GameServer.Stop();
+		try
+		{
+			Assert.Contains("message box NETWORK_ERROR", Coupon("COIN1000"));
+			Assert.True(GameObject.Find("Camera").GetComponent<UICamera>().useTouch);
+			string log = Log(Receipt, "wait 1");
+			Assert.Contains("INAPP RESPONSE DATA = \n", log.Replace("\r", ""));
+			Assert.Contains("message box PURCHASE_FAILED", log);
+		}
+		finally { Environment.SetEnvironmentVariable("GAME_SERVER_URL", GameServer.Start()); }
+	}
+
+	[Fact]
+	public void ReceiptIdIsNeverGrantedTwice()
+	{
+		TestScene.Start();
+		TestScene.Run(Receipt, "wait 1");
+		RequestServer server = Singleton<RequestServer>.Instance;
+		int id = server.isProvideDic.Keys.Max();
+		Assert.True(server.isProvideDic[id]);
+
+		// The same request's reply once more, now saying granted.
+		typeof(Setup).GetMethod("HandleOnHttpRequest", BindingFlags.Instance | BindingFlags.NonPublic)
+			.Invoke(GameObject.Find("Setup").GetComponent<Setup>(), new object[] { id, "{\"error\":-1,\"itemIndex\":0}" });
+		Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
+	}
+
+	[Fact]
+	public void ReceiptWithoutReplyFailsAfterEightSeconds()
+	{
+		TestScene.Start();
+		string url = Environment.GetEnvironmentVariable("GAME_SERVER_URL");
+		TcpListener silent = new TcpListener(IPAddress.Loopback, 0);
+		silent.Start();
+		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://" + silent.LocalEndpoint + "/");
+		try
+		{
+			Assert.DoesNotContain("PURCHASE_FAILED", Log(Receipt, "wait 7.5"));
+			Assert.Contains("message box PURCHASE_FAILED", Log("wait 1"));
+			Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
+		}
+		finally
+		{
+			silent.Stop();
+			Environment.SetEnvironmentVariable("GAME_SERVER_URL", url);
+		}
+	}
+}

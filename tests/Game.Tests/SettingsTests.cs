@@ -1,0 +1,245 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+/// <summary>Settings, pause, back key, exit and promotions, share, ads and offerwalls (issue 10).</summary>
+public class SettingsTests
+{
+	static GameData GD { get { return Singleton<GameData>.Instance; } }
+	static UserData UD { get { return Singleton<UserData>.Instance; } }
+
+	// What the game prints while the commands run.
+	static string Printed(params string[] commands)
+	{
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Console.SetOut(log);
+		try { TestScene.Run(commands); }
+		finally { Console.SetOut(console); }
+		return log.ToString();
+	}
+
+	// The player reads the stairs: the turn button where the stair turns, else the climb button (a miss: the other one).
+	static string Step(bool miss = false)
+	{
+		bool turn = GD.GameMgr.GetComponent<GameMgr>().stageObj.GetComponent<StageMgr>().listStageBlock[GD.StaircaseCount].turn != miss;
+		return turn != UD.bSwap ? "tap GameMgr onLeftButtonTouch" : "tap GameMgr onRightButtonTouch";
+	}
+
+	static string Miss() { return Step(true); }
+
+	static void Climb(int steps)
+	{
+		for (int i = 0; i < steps; i++)
+			TestScene.Run(Step());
+	}
+
+	// One run from the title: climbs, misses, falls, and the game over screens follow.
+	static void PlayRun(int steps)
+	{
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Climb(steps);
+		TestScene.Run(Miss(), "wait 3");
+	}
+
+	// The first start's popups (attendance, then the weekly pick that opens the missions) closed as the player would.
+	static void CloseStartPopups()
+	{
+		TestScene.Run("tap AttendPopupPrefab(Clone) onSelectClose", "tap WeeklySelectPopupUI onSelectStopButton", "wait 6", "tap MissionUI onSelectCloseButton");
+	}
+
+	static bool BgmPlaying { get { return GameObject.Find("BgmSound").GetComponent<AudioSource>().isPlaying; } }
+
+	[Fact]
+	public void SettingsAreSavedAndObeyedOnTheNextStart()
+	{
+		string dir = TestScene.Start();
+		bool vibration = GD.Vibration;
+		Assert.True(BgmPlaying);
+		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onMusicButtonTouch x", "tap SettingUI onSoundButtonTouch x",
+			"tap SettingUI onVibrationButtonTouch x", "tap SettingUI onSwapButtonTouch x");
+		Assert.False(BgmPlaying);
+		TestScene.Run("tap SettingUI onExitButtonTouch x");
+
+		TestScene.Start(dir);
+
+		Assert.False(GD.Music);
+		Assert.False(BgmPlaying);
+		Assert.False(GD.Sound);
+		Assert.Equal(!vibration, GD.Vibration);
+		Assert.True(UD.bSwap);
+	}
+
+	[Fact]
+	public void VibrationAndSwapChangeWhatAMissAndTheButtonsDo()
+	{
+		TestScene.Start();
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Climb(2);
+		Assert.DoesNotContain("Handheld.Vibrate", Printed(Miss(), "wait 3"));
+
+		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onVibrationButtonTouch x", "tap SettingUI onSwapButtonTouch x",
+			"tap SettingUI onExitButtonTouch x", "tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Climb(3);
+		Assert.Equal(3, GD.StaircaseCount);
+		Assert.Contains("Handheld.Vibrate", Printed(Miss()));
+	}
+
+	static float Gauge { get { return GameObject.Find("GuageBar").GetComponent<UISprite>().fillAmount; } }
+
+	[Fact]
+	public void BackKeyPausesARunAndResumesIt()
+	{
+		TestScene.Start();
+		CloseStartPopups();
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Climb(2);
+
+		TestScene.Run("key escape");
+		float gauge = Gauge;
+		TestScene.Run("wait 10");
+
+		Assert.Equal(GameData.UI_SCENE.UI_PAUSE, GD.UIScene);
+		Assert.Equal(0f, Time.timeScale);
+		Assert.Equal(gauge, Gauge);
+		TestScene.Run("key escape", "wait 1");
+		Assert.Equal(GameData.UI_SCENE.UI_GAMEING, GD.UIScene);
+		Assert.True(Gauge < gauge);
+		TestScene.Run("wait 10");
+		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
+	}
+
+	// Popups that must be answered swallow the key; the top closable popup closes before the screen goes back.
+	[Fact]
+	public void BackKeyClosesTheTopPopupFirst()
+	{
+		TestScene.Start();
+		TestScene.Run("key escape", "tap AttendPopupPrefab(Clone) onSelectClose", "key escape");
+		Assert.True(GD.isActiveWeeklySelectPopup);
+		TestScene.Run("tap WeeklySelectPopupUI onSelectStopButton", "wait 6");
+		Assert.True(GD.isActiveMissionPopup);
+
+		TestScene.Run("key escape");
+		Assert.False(GD.isActiveMissionPopup);
+		Assert.Equal(GameData.UI_SCENE.UI_START, GD.UIScene);
+		TestScene.Run("key escape", "wait 0.1");
+		Assert.True(GD.isActiveExitPromotionPopup);
+		TestScene.Run("key escape");
+		Assert.False(GD.isActiveExitPromotionPopup);
+		Assert.Equal(GameData.UI_SCENE.UI_START, GD.UIScene);
+	}
+
+	[Fact]
+	public void ExitPromotionAndExitPopupGoBackOrQuit()
+	{
+		TestScene.Start();
+		CloseStartPopups();
+		string first = TestScene.Run("key escape", "wait 0.5", "screen");
+		string later = TestScene.Run("wait 0.2", "screen");
+		Assert.Contains("exitPromotionPopupPrefab(Clone)/promotionAnimation sprite ui_exit_train", first);
+		Assert.NotEqual(first, later);
+
+		TestScene.Run("tap exitPromotionPopupPrefab(Clone) onSelectNoButton", "native showExitPopup");
+		Assert.Equal(GameData.UI_SCENE.UI_EXIT, GD.UIScene);
+		TestScene.Run("tap ExitUI onSelectNoButton");
+		Assert.Equal(GameData.UI_SCENE.UI_START, GD.UIScene);
+		Assert.False(Host.quitRequested);
+		TestScene.Run("native showExitPopup", "tap ExitUI onSelectYesButton");
+		Assert.True(Host.quitRequested);
+	}
+
+	[Fact]
+	public void ANotableFallOffersAShareThatWritesThePicture()
+	{
+		string dir = TestScene.Start();
+		Assert.Contains("Android: share \"", Printed("tap GameMgr onShareButtonTouch"));
+		for (int i = 0; i < 9; i++)
+			PlayRun(0);
+
+		string log = Printed("tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Climb(101);
+		log += Printed(Miss(), "wait 3", "tap sharePopup onShareButton");
+
+		Assert.Single(Directory.GetFiles(dir, "*.png"));
+		Assert.Contains("ACTION_SEND", log);
+		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
+	}
+
+	[Fact]
+	public void RewardedVideoOnTheResultScreenGivesItsGemsOnce()
+	{
+		TestScene.Start();
+		CloseStartPopups();
+		TestScene.Run("wait 120");
+		PlayRun(1);
+		int gems = UD.gemCount;
+
+		TestScene.Run("tap GameMgr onShowUnityAdsButton");
+
+		Assert.Equal(gems + 20, UD.gemCount);
+		Assert.True(GD.isActiveVideoRewardPopup);
+		TestScene.Run("key escape", "wait 1");
+		Assert.False(GD.isActiveVideoRewardPopup);
+		Assert.Equal(gems + 20, UD.gemCount);
+	}
+
+	[Fact]
+	public void ReviveVideoPutsThePlayerBackOnTheStairs()
+	{
+		TestScene.Start();
+		TestScene.Run("tap GameMgr onSelectModeButtonTouch", "tap SelectModeUI onSelectModeLeftButtonTouch", "tap SelectModeUI onModeSelectButtonTouch",
+			"tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Assert.Equal(GameData.MODE_ID.BATTLE, GD.SelectMode);
+		Climb(2);
+		TestScene.Run(Miss(), "wait 3");
+		Assert.True(GD.isActiveRevivePopup);
+
+		TestScene.Run("tap revivePopupUI onSelectShowVideo", "wait 0.5");
+
+		Assert.False(GD.Failed);
+		Assert.Equal(GameData.UI_SCENE.UI_GAMEING, GD.UIScene);
+		Assert.Equal(2, GD.StaircaseCount);
+	}
+
+	// An interstitial comes after ten plays in all, five games since the last one and enough time.
+	[Fact]
+	public void InterstitialShowsAtTheCountAndTimeTheGameSets()
+	{
+		TestScene.Start();
+		CloseStartPopups();
+		TestScene.Run("wait 30");
+		for (int i = 0; i < 9; i++)
+			PlayRun(0);
+		Assert.Equal(0, GD.showAdsCount);
+
+		PlayRun(0);
+		Assert.Equal(1, GD.showAdsCount);
+		Assert.Contains("interstitial ad shown", Printed("tap nextPopup onSelectNextButton"));
+		for (int i = 0; i < 5; i++)
+			PlayRun(0);
+		Assert.Equal(1, GD.showAdsCount);
+
+		TestScene.Run("wait 60");
+		PlayRun(0);
+		Assert.Equal(2, GD.showAdsCount);
+	}
+
+	[Fact]
+	public void OfferwallCreditsOnlyTheDifference()
+	{
+		string dir = TestScene.Start();
+		TestScene.Run("native SetTapjoy local-tapjoy", "tap GameMgr onGemBgButtonTouch");
+		Assert.Contains("Tapjoy offerwall shown", Printed("tap GemShopUI showOfferwall1"));
+		int coins = UD.coinCount;
+
+		TestScene.Run("native UpdateTapjoyCoin 100", "native UpdateTapjoyCoin 100");
+		Assert.Equal(coins + 100, UD.coinCount);
+		TestScene.Run("native UpdateTapjoyCoin 150");
+		Assert.Equal(coins + 150, UD.coinCount);
+
+		TestScene.Start(dir);
+		TestScene.Run("native UpdateTapjoyCoin 150");
+		Assert.Equal(coins + 150, UD.coinCount);
+	}
+}
