@@ -46,6 +46,8 @@ public static class Scene
 		tk2dCam.AddComponent<tk2dCamera>();
 		tk2dCam.AddComponent<CameraMove>();
 		Root("Background").AddComponent<ScrollingMap>();
+		// GameMgr scrolls the scene's background.
+		gameMgr.TestBG = _roots["Background"];
 
 		// Awake as the scene loads, in this order, so that UISpriteMgr.Start runs before GameMgr.Start.
 		foreach (string name in new string[] { "Setup", "UIRoot", "GameMgr", "BackKeyMgr", "GPGSProcess", "Camera", "tk2dCamera", "Background" })
@@ -144,8 +146,6 @@ public static class Scene
 		uiMgr.CollectionUI.GetComponent<CollectionManager>().collectionCellPrefab.SetActive(false);
 		// The realtime rival is made by GameMgr.createPlayerEnemy; the scene leaves the field empty.
 		gameMgr.PlayerEnemy = null;
-		// The in-run coin label is the object GameMgr finds as "game_coin" (elevator purchase).
-		uiMgr.GameUICoin.name = "game_coin";
 		// The hard-mode gauge's first bar (the one that empties last) is the bar GameMgr reads for the fall.
 		gameMgr.GuageHardModeBar = gameMgr.GuageBarList[0].guageBar;
 		// Cloud save popups (hidden until shown): the save question, the restore question, the restore screen.
@@ -180,6 +180,9 @@ public static class Scene
 			egg.complete = Child<UISprite>(egg.cell, "complete").gameObject;
 			eggSelect.characterList.Add(egg);
 		}
+		// The tutorial hint's texts and layers sit in GameMgr's Tutorial panel, which the first tap hides.
+		foreach (GameObject part in new GameObject[] { uiMgr.accountLeft, uiMgr.accountRight, uiMgr.bgLeft, uiMgr.bgRight })
+			part.transform.parent = gameMgr.Tutorial.transform;
 
 		Host.Frame();
 		Native("DeviceLanguages", Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en");

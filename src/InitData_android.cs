@@ -905,6 +905,8 @@ public class InitData_android : Singleton<InitData_android>
 			
 			userData.iconDictionary[GameData.ICON_ID.IS_FIRST_EXIT_PROMOTION] = true;
 			
+			userData.iconDictionary[GameData.ICON_ID.IS_UPDATE_DAILY_MISSION] = true;
+			
 			Debug.Log("PROMOTION IS SHOW EXIT = " + userData.iconDictionary[GameData.ICON_ID.IS_SHOW_EXIT_PROMOTION]);
 			
 			Singleton<GameData>.Instance.updateCharacterMission();

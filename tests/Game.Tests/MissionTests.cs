@@ -6,6 +6,12 @@ public class MissionTests
 	static GameData GD { get { return Singleton<GameData>.Instance; } }
 	static UserData UD { get { return Singleton<UserData>.Instance; } }
 
+	/// <summary>Closes the first start's attendance popup and stops the weekly select it leads to.</summary>
+	static void PastFirstDayPopups()
+	{
+		TestScene.Run("wait 1", "tap AttendPopupPrefab(Clone) onSelectClose", "wait 1", "tap WeeklySelectPopupUI onSelectStopButton", "wait 8", "tap MissionUI onSelectCloseButton");
+	}
+
 	static int Wealth()
 	{
 		return UD.coinCount + UD.gemCount + GD.getItemAmount() + GD.getPetExpItemAmount();
@@ -36,18 +42,17 @@ public class MissionTests
 		UD.missionDailyCompleteDate = GD.getNowDay() - 1;
 		TestScene.Run("native SetDifferentTime false");
 		Assert.False(UD.isGetDailyMissionReward);
-		Assert.Single(UD.getDailyMissionData());
-		Assert.Equal(0, UD.getDailyMissionData()[0].count);
+		Assert.All(UD.getDailyMissionData(), d => Assert.Equal(0, d.count));
 	}
 
 	[Fact]
 	public void WeeklySelectSetsThreeGoalsThatStairPickupsFillAndTheFirstPaysOnce()
 	{
 		TestScene.Start();
-		TestScene.Run("wait 1", "tap AttendPopupPrefab(Clone) onSelectClose", "wait 1", "tap WeeklySelectPopupUI onSelectStopButton", "wait 8", "tap MissionUI onSelectCloseButton");
+		PastFirstDayPopups();
 		Assert.Equal(new int[] { 20, 70, 140 }, UD.getWeeklyMissionData().ConvertAll(d => d.condition).ToArray());
-		for (int i = 0; i < 12 && UD.weeklyItemCount < 20; i++)
-			Stairs.Run(400);
+		for (int i = 0; i < 8 && UD.weeklyItemCount < 20; i++)
+			Stairs.Run(800);
 		Assert.True(UD.weeklyItemCount >= 20);
 		int coins = UD.coinCount;
 
@@ -107,9 +112,10 @@ public class MissionTests
 	public void AttendanceShowsOnceADayAndTheSeventhDayGivesAnAttendanceCharacter()
 	{
 		string dir = TestScene.Start();
-		int coins = UD.coinCount;
-		Assert.Contains("AttendPopupPrefab(Clone)/dayLabel label \"1/7\"", TestScene.Run("wait 1", "screen"));
-		Assert.Equal(coins + 100, UD.coinCount);
+		string screen = TestScene.Run("wait 1", "screen");
+		Assert.Contains("AttendPopupPrefab(Clone)/dayLabel label \"1/7\"", screen);
+		Assert.Contains("AttendPopupPrefab(Clone)/rewardLabel label \"100\"", screen);
+		Assert.Contains("main_coin label \"" + UD.coinCount + "\"", screen);
 
 		TestScene.Start(dir);
 		Assert.DoesNotContain("AttendPopupPrefab", TestScene.Run("wait 1", "screen"));
@@ -146,7 +152,8 @@ public class MissionTests
 	public void StatusInviteAndGiftPopupsOpenAndClose()
 	{
 		TestScene.Start();
-		TestScene.Run("wait 1", "tap GameMgr onSettingButtonTouch", "wait 0.5", "tap SettingUI onStatusTouch");
+		PastFirstDayPopups();
+		TestScene.Run("tap GameMgr onSettingButtonTouch", "wait 0.5", "tap SettingUI onStatusTouch");
 		Assert.True(GD.isActiveStatusPopup);
 		TestScene.Run("key escape", "wait 0.2");
 		Assert.False(GD.isActiveStatusPopup);

@@ -54,7 +54,7 @@ public class PlayTests
 		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
 		Assert.Contains("OverUI/ScoreLabel label \"60\"", screen);
 		Assert.Contains("OverUI/BestScoreLabel label \"60\"", screen);
-		Assert.Contains("game_coin label \"" + UD.coinCount + "\"", screen);
+		Assert.Contains("UIRoot/game_coin label \"" + UD.coinCount + "\"", screen);
 	}
 
 	[Fact]
@@ -81,12 +81,16 @@ public class PlayTests
 		TestScene.Start();
 		TestScene.Run("wait 1", "tap GameMgr onPlayButtonTouch", "wait 0.3");
 
-		Assert.Contains("tutorialPrefab(Clone) tk2d tutorial_touch", TestScene.Run("screen"));
+		string screen = TestScene.Run("screen");
+		Assert.Contains("tutorialPrefab(Clone) tk2d tutorial_touch", screen);
+		Assert.Contains("GameMgr/Tutorial/accountLeft sprite ui_tutorial_left_en", screen);
 		Assert.True(GD.isActiveTutorialPopup);
 		Assert.Equal(1, UD.tutorialCount);
 
 		Stairs.Climb(1);
-		Assert.DoesNotContain("tutorialPrefab(Clone)", TestScene.Run("wait 0.1", "screen"));
+		screen = TestScene.Run("wait 0.1", "screen");
+		Assert.DoesNotContain("tutorialPrefab(Clone)", screen);
+		Assert.DoesNotContain("accountLeft", screen);
 		Assert.False(GD.isActiveTutorialPopup);
 	}
 
@@ -173,10 +177,10 @@ public class PlayTests
 
 		Stairs.Wrong();
 		TestScene.Run("wait 3");
-		UD.coinCount = 200;
+		UD.coinCount = 250;
 		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.3", "tap GameMgr onDashButtonTouch");
-		Assert.Equal(0, UD.coinCount);
-		Assert.Contains("game_coin label \"0\"", TestScene.Run("screen"));
+		Assert.Equal(50, UD.coinCount);
+		Assert.Contains("UIRoot/game_coin label \"50\"", TestScene.Run("screen"));
 		TestScene.Run("wait 12");
 		Assert.Equal(250, GD.StaircaseCount);
 	}
