@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using UnityEngine;
@@ -9,29 +8,6 @@ using Xunit;
 /// <summary>Google Play Games: sign-in, leaderboards, cloud save and load, realtime PvP (issue 9).</summary>
 public class GpgsTests
 {
-	// What the game prints while the commands run, then what the last one returned (the screen).
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		string last;
-		try { last = TestScene.Run(commands); }
-		finally { Console.SetOut(console); }
-		return log.ToString() + last;
-	}
-
-	// The player reads the stairs: turn where the stair turns, else climb (the buttons are not swapped).
-	static void Climb(int steps, bool miss = false)
-	{
-		for (int i = 0; i < steps; i++)
-		{
-			StageMgr stage = Singleton<GameData>.Instance.GameMgr.GetComponent<GameMgr>().stageObj.GetComponent<StageMgr>();
-			bool turn = stage.listStageBlock[Singleton<GameData>.Instance.StaircaseCount].turn != (miss && i == steps - 1);
-			TestScene.Run(turn ? "tap GameMgr onLeftButtonTouch" : "tap GameMgr onRightButtonTouch");
-		}
-	}
-
 	static GPGSManager Gpgs { get { return GPGSManager.getInstance(); } }
 
 	static void StartMatch()
@@ -47,11 +23,12 @@ public class GpgsTests
 		{
 			TestScene.Start();
 			TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 1");
-			Climb(4, miss: true);
+			Stairs.Climb(3);
+			Stairs.Wrong();
 			TestScene.Run("wait 4");
 			Assert.Equal(3, Singleton<UserData>.Instance.BestScore);
 
-			string log = Printed("tap GameMgr onSettingButtonTouch", "tap SettingUI onRankingTouch x", "wait 2");
+			string log = TestScene.Printed("tap GameMgr onSettingButtonTouch", "tap SettingUI onRankingTouch x", "wait 2");
 
 			Assert.True(Gpgs.isLoginGPGS);
 			Assert.Equal("Ranker", Gpgs.playerInfo.name);
@@ -84,7 +61,8 @@ public class GpgsTests
 		string dir = TestScene.Start();
 		StartMatch();
 		Assert.Equal(GPGSManager.REQUEST_STATE.PLAY_GAME, Gpgs.requestState);
-		Climb(3, miss: true);
+		Stairs.Climb(2);
+		Stairs.Wrong();
 
 		string screen = TestScene.Run("wait 8", "screen");
 
@@ -108,7 +86,7 @@ public class GpgsTests
 		TestScene.Start();
 		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onSaveButtonTouch x");
 
-		string log = Printed(entry, entry, "wait 2", "screen");
+		string log = TestScene.Printed(entry, entry, "wait 2", "screen");
 
 		Assert.Single(Regex.Matches(log, "signed in as"));
 		Assert.Contains(expected, log);
@@ -147,11 +125,11 @@ public class GpgsTests
 			TestScene.Start();
 			TestScene.Run("tap GameMgr onPlayRealTimeButtonTouch", "wait 2", "tap matchPanel onSelectQuickMatch");
 
-			string log = Printed("wait " + (GPGSManager.MAX_DISCONNECT_TIME - 1));
+			string log = TestScene.Printed("wait " + (GPGSManager.MAX_DISCONNECT_TIME - 1));
 			Assert.True(Gpgs.isStartQuickMatch);
 			Assert.DoesNotContain("NETWORK_ERROR", log);
 
-			log = Printed("wait 2");
+			log = TestScene.Printed("wait 2");
 			Assert.False(Gpgs.isStartQuickMatch);
 			Assert.False(Singleton<GameData>.Instance.GameMgr.GetComponent<GameMgr>().matchGamePanel.GetComponent<PvpInfoPopup>().isActivePvpPanel);
 			Assert.Contains("message box NETWORK_ERROR", log);
@@ -165,7 +143,7 @@ public class GpgsTests
 	{
 		TestScene.Start();
 		StartMatch();
-		Climb(3);
+		Stairs.Climb(3);
 		TestScene.Run("native networkConnect false", "wait 1");
 
 		Assert.Equal(GameData.UI_SCENE.UI_OVER_REALTIME, Singleton<GameData>.Instance.UIScene);

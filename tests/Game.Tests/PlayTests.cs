@@ -1,41 +1,6 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Plays as a player reading the stairs ahead: the turn button where the stairs change side, else climb.</summary>
-static class Stairs
-{
-	public static void Climb(int count)
-	{
-		for (int i = 0; i < count; i++)
-			TestScene.Run("tap GameMgr " + (NextIsTurn() != Singleton<UserData>.Instance.bSwap ? "onLeftButtonTouch" : "onRightButtonTouch"));
-	}
-
-	public static void Wrong()
-	{
-		TestScene.Run("tap GameMgr " + (NextIsTurn() != Singleton<UserData>.Instance.bSwap ? "onRightButtonTouch" : "onLeftButtonTouch"));
-	}
-
-	static bool NextIsTurn()
-	{
-		return Singleton<GameData>.Instance.GameManager.stageObj.GetComponent<StageMgr>().listStageBlock[Singleton<GameData>.Instance.StaircaseCount].turn;
-	}
-
-	/// <summary>Back to the title, which rebuilds the stairs for the player's progress.</summary>
-	public static void Title()
-	{
-		TestScene.Run("tap GameMgr onExitButtonTouch", "wait 0.5");
-	}
-
-	/// <summary>Plays one run of the given height that ends on a wrong step, and returns the screen after the fall.</summary>
-	public static string Run(int height)
-	{
-		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.3");
-		Climb(height);
-		Wrong();
-		return TestScene.Run("wait 3", "screen");
-	}
-}
-
 public class PlayTests
 {
 	static GameData GD { get { return Singleton<GameData>.Instance; } }

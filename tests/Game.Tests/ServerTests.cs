@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -10,19 +9,9 @@ using Xunit;
 // Each coupon code is used by one test only: the stand-in server marks codes used for its whole run.
 public class ServerTests
 {
-	static string Log(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { TestScene.Run(commands); }
-		finally { Console.SetOut(console); }
-		return log.ToString();
-	}
-
 	static string Coupon(string code)
 	{
-		return Log("tap GameMgr onCouponButtonTouch", "type " + code, "wait 1");
+		return TestScene.Printed("tap GameMgr onCouponButtonTouch", "type " + code, "wait 1");
 	}
 
 	const string Receipt = "native completePurchaseItem {\"itemIndex\":0,\"receipt1\":\"r1\",\"receipt2\":\"r2\"}";
@@ -44,7 +33,7 @@ public class ServerTests
 		TestScene.Start();
 		AndroidPluginManager.GetInstance().answerPaid = true;
 		string log;
-		try { log = Log("tap GameMgr onGemBgButtonTouch", "tap GemShopUI onSelectBuyGemItem1", "wait 1"); }
+		try { log = TestScene.Printed("tap GameMgr onGemBgButtonTouch", "tap GemShopUI onSelectBuyGemItem1", "wait 1"); }
 		finally { AndroidPluginManager.GetInstance().answerPaid = false; }
 
 		Assert.Contains("INAPP RESPONSE DATA = {\"error\":1}", log);
@@ -90,7 +79,7 @@ public class ServerTests
 		{
 			Assert.Contains("message box NETWORK_ERROR", Coupon("COIN1000"));
 			Assert.True(GameObject.Find("Camera").GetComponent<UICamera>().useTouch);
-			string log = Log(Receipt, "wait 1");
+			string log = TestScene.Printed(Receipt, "wait 1");
 			Assert.Contains("INAPP RESPONSE DATA = \n", log.Replace("\r", ""));
 			Assert.Contains("message box PURCHASE_FAILED", log);
 		}
@@ -122,8 +111,8 @@ public class ServerTests
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://" + silent.LocalEndpoint + "/");
 		try
 		{
-			Assert.DoesNotContain("PURCHASE_FAILED", Log(Receipt, "wait 7.5"));
-			Assert.Contains("message box PURCHASE_FAILED", Log("wait 1"));
+			Assert.DoesNotContain("PURCHASE_FAILED", TestScene.Printed(Receipt, "wait 7.5"));
+			Assert.Contains("message box PURCHASE_FAILED", TestScene.Printed("wait 1"));
 			Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
 		}
 		finally

@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -9,38 +8,13 @@ public class SettingsTests
 	static GameData GD { get { return Singleton<GameData>.Instance; } }
 	static UserData UD { get { return Singleton<UserData>.Instance; } }
 
-	// What the game prints while the commands run.
-	static string Printed(params string[] commands)
-	{
-		TextWriter console = Console.Out;
-		StringWriter log = new StringWriter();
-		Console.SetOut(log);
-		try { TestScene.Run(commands); }
-		finally { Console.SetOut(console); }
-		return log.ToString();
-	}
-
-	// The player reads the stairs: the turn button where the stair turns, else the climb button (a miss: the other one).
-	static string Step(bool miss = false)
-	{
-		bool turn = GD.GameMgr.GetComponent<GameMgr>().stageObj.GetComponent<StageMgr>().listStageBlock[GD.StaircaseCount].turn != miss;
-		return turn != UD.bSwap ? "tap GameMgr onLeftButtonTouch" : "tap GameMgr onRightButtonTouch";
-	}
-
-	static string Miss() { return Step(true); }
-
-	static void Climb(int steps)
-	{
-		for (int i = 0; i < steps; i++)
-			TestScene.Run(Step());
-	}
-
 	// One run from the title: climbs, misses, falls, and the game over screens follow.
 	static void PlayRun(int steps)
 	{
 		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
-		Climb(steps);
-		TestScene.Run(Miss(), "wait 3");
+		Stairs.Climb(steps);
+		Stairs.Wrong();
+		TestScene.Run("wait 3");
 	}
 
 	// The first start's popups (attendance, then the weekly pick that opens the missions) closed as the player would.
@@ -76,14 +50,14 @@ public class SettingsTests
 	{
 		TestScene.Start();
 		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
-		Climb(2);
-		Assert.DoesNotContain("Handheld.Vibrate", Printed(Miss(), "wait 3"));
+		Stairs.Climb(2);
+		Assert.DoesNotContain("Handheld.Vibrate", TestScene.Printed(Stairs.Step(miss: true), "wait 3"));
 
 		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onVibrationButtonTouch x", "tap SettingUI onSwapButtonTouch x",
 			"tap SettingUI onExitButtonTouch x", "tap GameMgr onPlayButtonTouch", "wait 0.5");
-		Climb(3);
+		Stairs.Climb(3);
 		Assert.Equal(3, GD.StaircaseCount);
-		Assert.Contains("Handheld.Vibrate", Printed(Miss()));
+		Assert.Contains("Handheld.Vibrate", TestScene.Printed(Stairs.Step(miss: true)));
 	}
 
 	static float Gauge { get { return GameObject.Find("GuageBar").GetComponent<UISprite>().fillAmount; } }
@@ -94,7 +68,7 @@ public class SettingsTests
 		TestScene.Start();
 		CloseStartPopups();
 		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5");
-		Climb(2);
+		Stairs.Climb(2);
 
 		TestScene.Run("key escape");
 		float gauge = Gauge;
@@ -153,13 +127,13 @@ public class SettingsTests
 	public void ANotableFallOffersAShareThatWritesThePicture()
 	{
 		string dir = TestScene.Start();
-		Assert.Contains("Android: share \"", Printed("tap GameMgr onShareButtonTouch"));
+		Assert.Contains("Android: share \"", TestScene.Printed("tap GameMgr onShareButtonTouch"));
 		for (int i = 0; i < 9; i++)
 			PlayRun(0);
 
-		string log = Printed("tap GameMgr onPlayButtonTouch", "wait 0.5");
-		Climb(101);
-		log += Printed(Miss(), "wait 3", "tap sharePopup onShareButton");
+		string log = TestScene.Printed("tap GameMgr onPlayButtonTouch", "wait 0.5");
+		Stairs.Climb(101);
+		log += TestScene.Printed(Stairs.Step(miss: true), "wait 3", "tap sharePopup onShareButton");
 
 		Assert.Single(Directory.GetFiles(dir, "*.png"));
 		Assert.Contains("ACTION_SEND", log);
@@ -191,8 +165,8 @@ public class SettingsTests
 		TestScene.Run("tap GameMgr onSelectModeButtonTouch", "tap SelectModeUI onSelectModeLeftButtonTouch", "tap SelectModeUI onModeSelectButtonTouch",
 			"tap GameMgr onPlayButtonTouch", "wait 0.5");
 		Assert.Equal(GameData.MODE_ID.BATTLE, GD.SelectMode);
-		Climb(2);
-		TestScene.Run(Miss(), "wait 3");
+		Stairs.Climb(2);
+		TestScene.Run(Stairs.Step(miss: true), "wait 3");
 		Assert.True(GD.isActiveRevivePopup);
 
 		TestScene.Run("tap revivePopupUI onSelectShowVideo", "wait 0.5");
@@ -215,7 +189,7 @@ public class SettingsTests
 
 		PlayRun(0);
 		Assert.Equal(1, GD.showAdsCount);
-		Assert.Contains("interstitial ad shown", Printed("tap nextPopup onSelectNextButton"));
+		Assert.Contains("interstitial ad shown", TestScene.Printed("tap nextPopup onSelectNextButton"));
 		for (int i = 0; i < 5; i++)
 			PlayRun(0);
 		Assert.Equal(1, GD.showAdsCount);
@@ -230,7 +204,7 @@ public class SettingsTests
 	{
 		string dir = TestScene.Start();
 		TestScene.Run("native SetTapjoy local-tapjoy", "tap GameMgr onGemBgButtonTouch");
-		Assert.Contains("Tapjoy offerwall shown", Printed("tap GemShopUI showOfferwall1"));
+		Assert.Contains("Tapjoy offerwall shown", TestScene.Printed("tap GemShopUI showOfferwall1"));
 		int coins = UD.coinCount;
 
 		TestScene.Run("native UpdateTapjoyCoin 100", "native UpdateTapjoyCoin 100");
