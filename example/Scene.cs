@@ -190,7 +190,7 @@ public static class Scene
 		Native("SetDeviceID", "local-device");
 		Native("SetUnityAdsID", "local-unity-ads");
 		Native("SetDifferentTime", "false");
-		Native("setIsInstallInfiniteTrain", "true");
+		Native("setIsInstallInfiniteTrain", "false");
 		Host.Frame();
 	}
 

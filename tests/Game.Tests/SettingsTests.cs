@@ -216,4 +216,23 @@ public class SettingsTests
 		TestScene.Run("native UpdateTapjoyCoin 150");
 		Assert.Equal(coins + 150, UD.coinCount);
 	}
+
+	[Fact]
+	public void CrossPromotionTrainOpensItsPopupFromTheSecondWeek()
+	{
+		string dir = TestScene.Start();
+		Assert.DoesNotContain("crossPromotionPrefab(Clone)", TestScene.Run("wait 1", "screen"));
+
+		// A week later: the last access is saved as last week's.
+		Singleton<SaveData>.Instance.setData(SaveData.SAVE_DATA.UPDATE_ACCESS_DATE, (GD.getNowWeeklyMissionDay() - 1).ToString());
+		Singleton<SaveData>.Instance.updateSaveData();
+		TestScene.Start(dir);
+		Assert.Contains("crossPromotionPrefab(Clone)", TestScene.Run("wait 1", "screen"));
+
+		TestScene.Run("tap crossPromotionPrefab(Clone) onSelectPromotionCharacter");
+		Assert.True(GD.isActivePromotionPopup);
+		Assert.Contains("com.pelrobex.InfiniteTrain", TestScene.Printed("wait 1.1", "tap promotionPopupPrefab(Clone) onSelectPlayButton"));
+		TestScene.Run("tap promotionPopupPrefab(Clone) onClose");
+		Assert.False(GD.isActivePromotionPopup);
+	}
 }
