@@ -94,12 +94,6 @@ namespace UnityEngine
 			keyboard.active = false;
 		}
 
-		// The app goes to (true) or comes back from (false) the background.
-		public static void Pause(bool pause)
-		{
-			foreach (var b in behaviours.ToArray()) if (b.awoken && !b.destroyed && b.gameObject.activeInHierarchy) Call(b, "OnApplicationPause", pause, 1);
-		}
-
 		static bool Live(MonoBehaviour b) { return !b.destroyed && b.enabled && b.gameObject.activeInHierarchy; }
 
 		internal static MethodInfo Method(Type type, string name, int maxArgs)
