@@ -122,7 +122,5 @@ namespace UnityEngine
 			asset.name = name;
 			return asset;
 		}
-
-		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
 	}
 }
