@@ -11,5 +11,7 @@ public static class Program
 		string line;
 		while (!Host.quitRequested && (line = Console.ReadLine()) != null)
 			Console.Write(Scene.Command(line));
+		// The application quits: Unity writes PlayerPrefs.
+		PlayerPrefs.Save();
 	}
 }

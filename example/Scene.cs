@@ -180,9 +180,27 @@ public static class Scene
 			egg.complete = Child<UISprite>(egg.cell, "complete").gameObject;
 			eggSelect.characterList.Add(egg);
 		}
+		// The back key's popups: the character-unlock popup it closes (grown in by its tween from nothing), the result
+		// screen's review popup with its panel, button and text, and the reward popup with its panel; all hidden.
+		BackKeyMgr backKey = _roots["BackKeyMgr"].GetComponent<BackKeyMgr>();
+		ResultPopupManager result = uiMgr.OverUI.GetComponent<ResultPopupManager>();
+		UnityEngine.Object.Destroy(backKey.Popup);
+		UnityEngine.Object.Destroy(backKey.ReviewPopup);
+		backKey.Popup = uiMgr.UnLookCharacterPopup;
+		backKey.Popup.transform.localScale = new Vector3(0f, 0f, 1f);
+		backKey.ReviewPopup = result.ReviewPopup;
+		foreach (GameObject part in new GameObject[] { result.ReviewPanel, result.ReviewPopupButton, result.ReviewPopupText })
+			part.transform.parent = result.ReviewPopup.transform;
+		result.ReviewPopup.SetActive(false);
+		Child<TweenScale>(backKey.RewardPopup, "RewardPanel");
+		backKey.RewardPopup.SetActive(false);
 		// The tutorial hint's texts and layers sit in GameMgr's Tutorial panel, which the first tap hides.
 		foreach (GameObject part in new GameObject[] { uiMgr.accountLeft, uiMgr.accountRight, uiMgr.bgLeft, uiMgr.bgRight })
 			part.transform.parent = gameMgr.Tutorial.transform;
+
+		// The TNK ad SDK's handlers, found by name.
+		foreach (string name in new string[] { "tnkhandler_start", "tnkhandler_interstitial", "tnkhandler_close", "tnkhandler_incentive" })
+			new GameObject(name).AddComponent<TnkAdHandler>();
 
 		Host.Frame();
 		Native("DeviceLanguages", Environment.GetEnvironmentVariable("GAME_LANGUAGE") ?? "en");
@@ -191,6 +209,8 @@ public static class Scene
 		Native("SetUnityAdsID", "local-unity-ads");
 		Native("SetDifferentTime", "false");
 		Native("setIsInstallInfiniteTrain", "false");
+		Native("SetTapjoy", "local-tapjoy");
+		Native("SetValuePotion", "local-valuepotion");
 		Host.Frame();
 	}
 
@@ -216,12 +236,21 @@ public static class Scene
 		GameObject.Find("Setup").SendMessage(method, arg ?? "");
 	}
 
+	// A purchase result comes only from the billing plugin (whose stand-in answers unpaid), never from a command.
+	static readonly string[] BillingOnly = { "completePurchaseItem", "resumePurchaseItem", "completeBuyCoin" };
+
 	/// <summary>Runs one player command and returns what it prints.</summary>
 	public static string Command(string line)
 	{
 		string[] words = line.Trim().Split(new char[] { ' ' }, 4, StringSplitOptions.RemoveEmptyEntries);
 		if (words.Length == 0)
 			return "";
+		if (words[0] == "tap" && words.Length > 2 && words[2].StartsWith("_"))
+			return "no button sends " + words[2] + ": it is the game's own helper\n";
+		if (words[0] == "native" && words.Length > 1 && BillingOnly.Contains(words[1]))
+			return words[1] + " comes from the billing plugin only\n";
+		// Unity runs the pending Starts before the frame's input and the device's messages.
+		Host.StartPending();
 		switch (words[0])
 		{
 		case "tap":

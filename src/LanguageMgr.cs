@@ -129,7 +129,7 @@ public class LanguageMgr : Singleton<LanguageMgr> {
 	public string getRestorePopup() { return "A saved game was found for this account. Load it?"; }
 	public string getRestoreImportantText() { return "Loading replaces the progress on this device."; }
 	public string getTitle() { return "Share my record"; }
-	public string GetShareMessage() { return "Climb the endless stairs with me! https://play.google.com/store/apps/details?id=com.nflystudio.InfiniteStaircase"; }
+	public string GetShareMessage() { return "Climb the endless stairs with me!"; }
 	public string GetFaceBookMessage(int kind, int score) { return "My record is " + score + ". Can you beat it?"; }
 	public string getModeName(GameData.MODE_ID mode) { return _modeNames[(int)mode] + " Mode"; }
 	public string getTipText(GameData.TIP_TYPE type) { return _tips[(int)type]; }

@@ -6,7 +6,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 
 /// <summary>
 /// 저장 데이터: SAVE_DATA 키마다 문자열 하나를 PlayerPrefs 에 (키 이름 = 열거 이름) 둡니다.
-/// setData 는 메모리에만 쓰고, updateSaveData 가 PlayerPrefs 에 쓰고 저장합니다.
+/// setData 는 PlayerPrefs 에 쓰고 (앱이 끝날 때 저장됨), updateSaveData 가 바로 저장합니다.
 /// 사전과 목록은 BinaryFormatter + Base64 문자열로 저장합니다 (InitData_android 가 그대로 읽음).
 /// </summary>
 public class SaveData : Singleton<SaveData> {
@@ -36,28 +36,18 @@ public class SaveData : Singleton<SaveData> {
 		VIDEO_UPDATE_DATE, VOLT_SCORE, WAVE_SCORE, WIN_COUNT,
 	}
 
-	// setData 로 들어온 값 (updateSaveData 때 PlayerPrefs 로 씀)
-	Dictionary<SAVE_DATA, string> _data = new Dictionary<SAVE_DATA, string>();
-
 	/// <summary>
-	/// 값이 없으면 "" 를 돌려줍니다. 아직 쓰지 않은 값은 PlayerPrefs 에서 읽습니다.
+	/// 값이 없으면 "" 를 돌려줍니다.
 	/// </summary>
 	public string getData(SAVE_DATA key) {
-		string value;
-		if (!_data.TryGetValue(key, out value)) {
-			value = PlayerPrefs.GetString(key.ToString(), string.Empty);
-		}
-		return value;
+		return PlayerPrefs.GetString(key.ToString(), string.Empty);
 	}
 
 	public void setData(SAVE_DATA key, string value) {
-		_data[key] = value;
+		PlayerPrefs.SetString(key.ToString(), value);
 	}
 
 	public void updateSaveData() {
-		foreach (KeyValuePair<SAVE_DATA, string> k in _data) {
-			PlayerPrefs.SetString(k.Key.ToString(), k.Value);
-		}
 		PlayerPrefs.Save();
 	}
 

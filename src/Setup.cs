@@ -138,6 +138,12 @@ public class Setup : MonoBehaviour {
 	//밸류포션
 	void SetValuePotion(string pID)
 	{
+		if (!Singleton<GameData> .Instance.offerwallList.Contains (GameData.OFFERWALL_TYPE.VALUEPOTION)) {
+			Singleton<GameData> .Instance.offerwallList.Add (GameData.OFFERWALL_TYPE.VALUEPOTION);
+			Singleton<GameData> .Instance.UIMgr.GetComponent<UISpriteMgr> ().updateActiveOfferwall ();
+			Singleton<GameData> .Instance.UIMgr.GetComponent<UISpriteMgr> ().updateCoinBg ();
+			Singleton<GameData> .Instance.isLoadValuePotion = true;
+		}
 	}
 
 	void UpdateValuePotionGem(string gemCount)

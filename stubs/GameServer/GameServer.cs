@@ -1,9 +1,9 @@
 // Stand-in for the game's server (the far end of RequestServer): a plain HTTP server on the loopback
 // address and a free port. POST /coupon {"code"} answers from the table coupons.json beside this file
-// (error -1 with itemtype, itemcount, itemdata; 2 when the code was used in this run; 1 when unknown).
+// (error -1 with itemtype, itemcount, itemdata; 2 when the code was used; 1 when unknown). Used codes are kept in
+// used-coupons.txt beside the saved progress (Application.persistentDataPath), so a code pays once per saved progress.
 // POST /receipt refuses every receipt (error 1): the purchase check stays in force.
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,7 +15,7 @@ public static class GameServer
 {
 	static HttpListener _listener;
 
-	// Starts a new run (every code unused again) and returns the base URL.
+	// Starts the server and returns its base URL.
 	public static string Start()
 	{
 		Stop();
@@ -41,7 +41,6 @@ public static class GameServer
 
 	static async Task _serve(HttpListener listener, JsonData coupons)
 	{
-		HashSet<string> usedCodes = new HashSet<string>();
 		while (true)
 		{
 			HttpListenerContext context;
@@ -59,13 +58,14 @@ public static class GameServer
 			if (context.Request.Url.AbsolutePath == "/coupon")
 			{
 				string code = (string)JsonMapper.ToObject(new StreamReader(context.Request.InputStream).ReadToEnd())["code"];
-				if (usedCodes.Contains(code))
+				string usedFile = Path.Combine(UnityEngine.Application.persistentDataPath, "used-coupons.txt");
+				if (File.Exists(usedFile) && Array.IndexOf(File.ReadAllLines(usedFile), code) >= 0)
 				{
 					reply["error"] = 2;
 				}
 				else if (coupons.ContainsKey(code))
 				{
-					usedCodes.Add(code);
+					File.AppendAllLines(usedFile, new string[] { code });
 					JsonData coupon = coupons[code];
 					reply["error"] = -1;
 					reply["itemtype"] = coupon["itemtype"];

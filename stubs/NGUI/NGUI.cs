@@ -64,14 +64,19 @@ public class UIPlaySound : MonoBehaviour
 	public AudioClip audioClip;
 }
 
-// A tween runs while enabled; its values are not animated here.
+// A tween runs while enabled; it is not animated here: played forward, it is at its end at once.
 public class UITweener : MonoBehaviour
 {
 	public void ResetToBeginning() { }
-	public void PlayForward() { enabled = true; }
+	public void PlayForward() { enabled = true; Finish(); }
+	protected virtual void Finish() { }
 }
 
 public class TweenAlpha : UITweener { }
 public class TweenColor : UITweener { }
 public class TweenPosition : UITweener { }
-public class TweenScale : UITweener { }
+// Grows to full size (NGUI's default end).
+public class TweenScale : UITweener
+{
+	protected override void Finish() { transform.localScale = Vector3.one; }
+}

@@ -44,7 +44,10 @@ namespace UnityEngine
 			while (!done && stack.Count > 0)
 			{
 				var e = stack.Peek();
-				if (!e.MoveNext()) { stack.Pop(); continue; }
+				bool more;
+				try { more = e.MoveNext(); }
+				catch (System.Exception x) { Host.LogException(x); break; }	// logged; the coroutine ends
+				if (!more) { stack.Pop(); continue; }
 				if (e.Current is IEnumerator nested) { stack.Push(nested); continue; }
 				wait = e.Current;
 				if (wait is WaitForSeconds w) until = Time.time + w.seconds;

@@ -21,6 +21,7 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> keysPressed = new HashSet<KeyCode>();
 		internal static TouchScreenKeyboard keyboard;
+		static readonly MethodInfo memberwiseClone = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic);
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
 		// One frame: time, Start, Update (creation order), coroutines, then end-of-frame destruction.
@@ -31,14 +32,8 @@ namespace UnityEngine
 			keysDown.Clear();
 			keysDown.UnionWith(keysPressed);
 			keysPressed.Clear();
-			var list = behaviours.ToArray();
-			foreach (var b in list)
-				if (b.awoken && !b.started && Live(b))
-				{
-					b.started = true;
-					if (Call(b, "Start") is IEnumerator e) b.StartCoroutine(e);
-				}
-			foreach (var b in list) if (b.started && Live(b)) Call(b, "Update");
+			StartPending();
+			foreach (var b in behaviours.ToArray()) if (b.started && Live(b)) Call(b, "Update");
 			foreach (var c in coroutines.ToArray())
 			{
 				if (c.done) continue;
@@ -50,6 +45,17 @@ namespace UnityEngine
 			coroutines.RemoveAll(c => c.done);
 			DestroyPending();
 			keysDown.Clear();
+		}
+
+		// Start runs once, before the component's first Update or the first message the host delivers to the game after it woke.
+		public static void StartPending()
+		{
+			foreach (var b in behaviours.ToArray())
+				if (b.awoken && !b.started && Live(b))
+				{
+					b.started = true;
+					if (Call(b, "Start") is IEnumerator e) b.StartCoroutine(e);
+				}
 		}
 
 		// Frames for that many seconds at 1/60 s each (at least one), whatever Time.timeScale is.
@@ -115,7 +121,14 @@ namespace UnityEngine
 				var pt = ps[0].ParameterType;
 				args = new[] { arg == null || pt.IsInstanceOfType(arg) ? arg : pt.IsEnum ? Enum.Parse(pt, arg.ToString()) : Convert.ChangeType(arg, pt, CultureInfo.InvariantCulture) };
 			}
-			return m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null);
+			try { return m.Invoke(target, BindingFlags.DoNotWrapExceptions, null, args, null); }
+			catch (Exception e) { LogException(e); return null; }
+		}
+
+		// As Unity's console: the exception is logged, and the frame and the program go on.
+		internal static void LogException(Exception e)
+		{
+			Console.WriteLine(e.GetType().Name + ": " + e.Message + Environment.NewLine + e.StackTrace);
 		}
 
 		static object Call(MonoBehaviour b, string name, object arg = null, int maxArgs = 0)
@@ -279,10 +292,19 @@ namespace UnityEngine
 			return g;
 		}
 
-		// Lists and arrays are copied, with their inner references re-pointed too; other values are shared.
+		// Lists, arrays and the game's [Serializable] plain objects are copied, with their inner references re-pointed
+		// too; other values are shared.
 		static object Repoint(object v, Dictionary<Object, Object> map)
 		{
 			if (v is Object o) return map.TryGetValue(o, out var n) ? n : o;
+			if (v != null && v.GetType().IsSerializable && v.GetType().Assembly == typeof(Host).Assembly && !(v is Delegate) && !v.GetType().IsEnum)
+			{
+				var copy = memberwiseClone.Invoke(v, null);
+				for (var t = v.GetType(); t != typeof(object) && t != typeof(ValueType); t = t.BaseType)
+					foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+						f.SetValue(copy, Repoint(f.GetValue(v), map));
+				return copy;
+			}
 			if (v is Array a)
 			{
 				var copy = (Array)a.Clone();

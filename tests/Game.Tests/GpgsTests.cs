@@ -44,7 +44,7 @@ public class GpgsTests
 		UserData ud = Singleton<UserData>.Instance;
 		int saved = ud.coinCount;
 		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onSaveButtonTouch x", "tap savePopup onSelectYesButton", "wait 2");
-		TestScene.Run("native completeBuyCoin 1");
+		TestScene.Run("tap GameMgr onCouponButtonTouch", "type COIN1000", "wait 1");
 		Assert.NotEqual(saved, ud.coinCount);
 
 		TestScene.Run("tap SettingUI onLoadButtonTouch x", "tap RestorePopupUI onSelectYesButton");

@@ -6,7 +6,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-// Each coupon code is used by one test only: the stand-in server marks codes used for its whole run.
+// The stand-in server keeps used codes beside the saved progress; each test starts on a fresh save folder.
 public class ServerTests
 {
 	static string Coupon(string code)
@@ -14,7 +14,13 @@ public class ServerTests
 		return TestScene.Printed("tap GameMgr onCouponButtonTouch", "type " + code, "wait 1");
 	}
 
-	const string Receipt = "native completePurchaseItem {\"itemIndex\":0,\"receipt1\":\"r1\",\"receipt2\":\"r2\"}";
+	// A gem purchase that the billing stand-in answers paid: only a test's own call may make it do so.
+	static string BuyGemsPaid(params string[] then)
+	{
+		AndroidPluginManager.GetInstance().answerPaid = true;
+		try { return TestScene.Printed(new[] { "tap GameMgr onGemBgButtonTouch", "tap GemShopUI onSelectBuyGemItem1" }.Concat(then).ToArray()); }
+		finally { AndroidPluginManager.GetInstance().answerPaid = false; }
+	}
 
 	[Fact]
 	public void CouponGivesItsCoins()
@@ -31,10 +37,7 @@ public class ServerTests
 	public void PaidPurchaseIsRefusedByServer()
 	{
 		TestScene.Start();
-		AndroidPluginManager.GetInstance().answerPaid = true;
-		string log;
-		try { log = TestScene.Printed("tap GameMgr onGemBgButtonTouch", "tap GemShopUI onSelectBuyGemItem1", "wait 1"); }
-		finally { AndroidPluginManager.GetInstance().answerPaid = false; }
+		string log = BuyGemsPaid("wait 1");
 
 		Assert.Contains("INAPP RESPONSE DATA = {\"error\":1}", log);
 		Assert.Contains("message box PURCHASE_FAILED", log);
@@ -79,7 +82,7 @@ public class ServerTests
 		{
 			Assert.Contains("message box NETWORK_ERROR", Coupon("COIN1000"));
 			Assert.True(GameObject.Find("Camera").GetComponent<UICamera>().useTouch);
-			string log = TestScene.Printed(Receipt, "wait 1");
+			string log = BuyGemsPaid("wait 1");
 			Assert.Contains("INAPP RESPONSE DATA = \n", log.Replace("\r", ""));
 			Assert.Contains("message box PURCHASE_FAILED", log);
 		}
@@ -90,7 +93,7 @@ public class ServerTests
 	public void ReceiptIdIsNeverGrantedTwice()
 	{
 		TestScene.Start();
-		TestScene.Run(Receipt, "wait 1");
+		BuyGemsPaid("wait 1");
 		RequestServer server = Singleton<RequestServer>.Instance;
 		int id = server.isProvideDic.Keys.Max();
 		Assert.True(server.isProvideDic[id]);
@@ -111,7 +114,7 @@ public class ServerTests
 		Environment.SetEnvironmentVariable("GAME_SERVER_URL", "http://" + silent.LocalEndpoint + "/");
 		try
 		{
-			Assert.DoesNotContain("PURCHASE_FAILED", TestScene.Printed(Receipt, "wait 7.5"));
+			Assert.DoesNotContain("PURCHASE_FAILED", BuyGemsPaid("wait 7.5"));
 			Assert.Contains("message box PURCHASE_FAILED", TestScene.Printed("wait 1"));
 			Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
 		}
