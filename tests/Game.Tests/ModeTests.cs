@@ -171,6 +171,17 @@ public class ModeTests
 		Assert.Equal(1, UD.BattleScore);
 	}
 
+	// The roulette popup is a copy of its prefab: its cells are the copy's own, so the candidates show on it.
+	[Fact]
+	public void DragonEggRouletteShowsItsCandidates()
+	{
+		Play(GameData.MODE_ID.DRAGON);
+		string screen = TestScene.Run("screen");
+
+		Assert.Contains("dragonEggSelectPrefab(Clone)/egg1/name label \"", screen);
+		Assert.Contains("dragonEggSelectPrefab(Clone)/egg1/character sprite ui_dragonmode_", screen);
+	}
+
 	[Fact]
 	public void DragonEggsAddUpAndTheTwoHundredthUnlocksTheDragon()
 	{

@@ -45,6 +45,19 @@ public class SettingsTests
 		Assert.True(UD.bSwap);
 	}
 
+	// A value set during play is written when the application quits, as PlayerPrefs are.
+	[Fact]
+	public void APauseMenuSettingIsKeptAtQuit()
+	{
+		string dir = TestScene.Start();
+		TestScene.Run("tap GameMgr onPlayButtonTouch", "wait 0.5", "tap GameMgr onPauseButtonTouch", "tap PauseUI onMusicButtonTouch x", "tap PauseUI onHomeButtonTouch");
+
+		TestScene.Start(dir);
+
+		Assert.False(GD.Music);
+		Assert.False(BgmPlaying);
+	}
+
 	[Fact]
 	public void VibrationAndSwapChangeWhatAMissAndTheButtonsDo()
 	{
@@ -199,6 +212,46 @@ public class SettingsTests
 		Assert.Equal(2, GD.showAdsCount);
 	}
 
+	// Starts with the device's language set to Korean, as a Korean phone sends it.
+	static void StartInKorean()
+	{
+		System.Environment.SetEnvironmentVariable("GAME_LANGUAGE", "ko");
+		try { TestScene.Start(); }
+		finally { System.Environment.SetEnvironmentVariable("GAME_LANGUAGE", null); }
+	}
+
+	// The gem shop lists the offerwalls whose SDK has reported in: Tapjoy and ValuePotion; TNK too on Korean devices.
+	[Fact]
+	public void GemShopListsTheOfferwallsThatHaveLoaded()
+	{
+		TestScene.Start();
+		Assert.Contains("OFFERWALL LIST = 2", TestScene.Printed("tap GameMgr onGemBgButtonTouch"));
+		Assert.Contains("ValuePotion offerwall shown", TestScene.Printed("tap GemShopUI showOfferwall2"));
+
+		StartInKorean();
+		Assert.Contains("OFFERWALL LIST = 3", TestScene.Printed("tap GameMgr onGemBgButtonTouch"));
+		Assert.Contains("TnkAd: ad list", TestScene.Printed("tap GemShopUI showOfferwall1"));
+	}
+
+	// In Korean every other turn of the network choice goes to TNK's interstitial once it has loaded: the fourth ad.
+	[Fact]
+	public void KoreanInterstitialTurnGoesToTnk()
+	{
+		StartInKorean();
+		CloseStartPopups();
+		TestScene.Run("wait 30");
+		string log = "";
+		for (int ad = 1; ad <= 4; ad++)
+		{
+			while (UD.adMobCount < ad)
+				PlayRun(0);
+			log += TestScene.Printed("tap nextPopup onSelectNextButton", "wait 60");
+		}
+
+		Assert.Equal(3, log.Split("Android: interstitial ad shown").Length - 1);
+		Assert.Contains("TnkAd: interstitial ad shown: infinitestairs_interstitial", log);
+	}
+
 	[Fact]
 	public void OfferwallCreditsOnlyTheDifference()
 	{
@@ -234,5 +287,40 @@ public class SettingsTests
 		Assert.Contains("com.pelrobex.InfiniteTrain", TestScene.Printed("wait 1.1", "tap promotionPopupPrefab(Clone) onSelectPlayButton"));
 		TestScene.Run("tap promotionPopupPrefab(Clone) onClose");
 		Assert.False(GD.isActivePromotionPopup);
+	}
+
+	// The back key on the result screen closes its popups one at a time (the character unlock, then the review), then
+	// goes to the title. The review popup follows the first and the third new best of 100 or more; its answers close it.
+	[Fact]
+	public void BackKeyAndReviewAnswersCloseTheResultScreensPopups()
+	{
+		TestScene.Start();
+		CloseStartPopups();
+		PlayRun(0);
+		TestScene.Run("key escape", "wait 1");
+		Assert.Equal(GameData.UI_SCENE.UI_START, GD.UIScene);
+		for (int i = 0; i < 8; i++)
+			PlayRun(0);
+
+		PlayRun(100);
+		string screen = TestScene.Run("tap sharePopup onClose", "wait 3", "screen");
+		Assert.Contains("UIRoot/CharacterPopup/unlockNameLabel", screen);
+		Assert.Contains("UIRoot/OverUI/ReviewPopup/ReviewPopupButton sprite ui_review_button_en", screen);
+		screen = TestScene.Run("key escape", "wait 1", "screen");
+		Assert.DoesNotContain("UIRoot/CharacterPopup", screen);
+		Assert.Contains("UIRoot/OverUI/ReviewPopup", TestScene.Run("screen"));
+		screen = TestScene.Run("key escape", "wait 1", "screen");
+		Assert.DoesNotContain("ReviewPopup", screen);
+		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
+		TestScene.Run("key escape", "wait 1");
+		Assert.Equal(GameData.UI_SCENE.UI_START, GD.UIScene);
+
+		PlayRun(101);
+		Assert.DoesNotContain("ReviewPopup", TestScene.Run("tap sharePopup onClose", "wait 3", "screen"));
+		TestScene.Run("key escape", "wait 1");
+		PlayRun(102);
+		Assert.Contains("UIRoot/OverUI/ReviewPopup", TestScene.Run("tap sharePopup onClose", "wait 3", "screen"));
+		Assert.Contains("review page of this game", TestScene.Printed("tap GameMgr onReviewYesTouch"));
+		Assert.DoesNotContain("ReviewPopup", TestScene.Run("screen"));
 	}
 }
