@@ -12,9 +12,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 
 	public interface ISavedGameMetadata
 	{
-		bool IsOpen { get; }
 		string Filename { get; }
-		string Description { get; }
 	}
 
 	public struct SavedGameMetadataUpdate
@@ -44,9 +42,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 	{
 		class Metadata : ISavedGameMetadata
 		{
-			public bool IsOpen { get; set; }
 			public string Filename { get; set; }
-			public string Description { get; set; }
 		}
 
 		static string _path(string filename) { return Path.Combine(Application.persistentDataPath, "savedgame-" + filename + ".bin"); }
@@ -54,7 +50,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 		public void OpenWithAutomaticConflictResolution(string filename, DataSource source, ConflictResolutionStrategy resolutionStrategy,
 			Action<SavedGameRequestStatus, ISavedGameMetadata> callback)
 		{
-			callback(SavedGameRequestStatus.Success, new Metadata { IsOpen = true, Filename = filename, Description = string.Empty });
+			callback(SavedGameRequestStatus.Success, new Metadata { Filename = filename });
 		}
 
 		public void ReadBinaryData(ISavedGameMetadata metadata, Action<SavedGameRequestStatus, byte[]> completedCallback)
@@ -69,7 +65,7 @@ namespace GooglePlayGames.BasicApi.SavedGame
 			Directory.CreateDirectory(Application.persistentDataPath);
 			File.WriteAllBytes(_path(metadata.Filename), updatedBinaryData);
 			Debug.Log("Saved game " + metadata.Filename + ": " + updatedBinaryData.Length + " bytes (" + updateForMetadata.UpdatedDescription + ")");
-			callback(SavedGameRequestStatus.Success, new Metadata { IsOpen = false, Filename = metadata.Filename, Description = updateForMetadata.UpdatedDescription });
+			callback(SavedGameRequestStatus.Success, new Metadata { Filename = metadata.Filename });
 		}
 	}
 }

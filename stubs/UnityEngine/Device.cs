@@ -100,7 +100,6 @@ namespace UnityEngine
 
 	public sealed class AudioSource : Behaviour
 	{
-		public AudioClip clip { get; set; }
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void PlayOneShot(AudioClip clip) { }

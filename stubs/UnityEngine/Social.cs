@@ -14,7 +14,6 @@ namespace UnityEngine.SocialPlatforms
 	public interface ILocalUser : IUserProfile
 	{
 		void Authenticate(Action<bool> callback);
-		bool authenticated { get; }
 	}
 }
 
@@ -29,14 +28,12 @@ namespace UnityEngine
 		{
 			public string userName { get; private set; }
 			public string id { get; private set; }
-			public bool authenticated { get; private set; }
 
 			public void Authenticate(Action<bool> callback)
 			{
 				var name = Environment.GetEnvironmentVariable("GAME_PLAYER_NAME");
 				userName = string.IsNullOrEmpty(name) ? "Player" : name;
 				id = "local-" + userName;
-				authenticated = true;
 				Debug.Log("Social.localUser.Authenticate: signed in as " + userName);
 				callback(true);
 			}

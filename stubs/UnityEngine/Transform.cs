@@ -27,8 +27,6 @@ namespace UnityEngine
 			set { Attach(value, true); Host.Refresh(gameObject); }
 		}
 
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 
 		public void Translate(Vector3 translation) { position += translation; }
 		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
