@@ -153,17 +153,26 @@ public class MissionTests
 	{
 		TestScene.Start();
 		PastFirstDayPopups();
-		TestScene.Run("tap GameMgr onSettingButtonTouch", "wait 0.5", "tap SettingUI onStatusTouch");
+		Stairs.Run(5);
+		Stairs.Run(3);
+		Stairs.Title();
+		string screen = TestScene.Run("tap GameMgr onSettingButtonTouch", "wait 0.5", "tap SettingUI onStatusTouch", "screen");
 		Assert.True(GD.isActiveStatusPopup);
-		TestScene.Run("key escape", "wait 0.2");
+		foreach (string label in new[] { "bestLabel label \"5\"", "totalLabel label \"8\"", "playCountLabel label \"2\"", "characterLabel label \"1\"",
+			"petLabel label \"1\"", "itemLevelLabel label \"Lv.1\"", "petExpLevelLabel label \"Lv.1\"" })
+			Assert.Contains("SettingUI/statusPopup/" + label, screen);
+		Assert.DoesNotContain("statusPopup", TestScene.Run("key escape", "wait 0.2", "screen"));
 		Assert.False(GD.isActiveStatusPopup);
 
 		Assert.Contains("invitePopup/myCodeLabel label \"LOCAL-DE\"", TestScene.Run("tap GameMgr onExitButtonTouch", "wait 0.5", "tap GameMgr onOpenInvitePopupButtonTouch", "screen"));
-		TestScene.Run("tap invitePopup onExitInvite");
+		Assert.DoesNotContain("invitePopup", TestScene.Run("tap invitePopup onExitInvite", "screen"));
 		Assert.False(GD.GameManager.isOpenInvitePopup);
 
 		int gems = UD.gemCount;
-		TestScene.Run("tap UIRoot showGiftPopup", "tap GiftPopupPrefab(Clone) onSelectClose", "tap UIRoot showGiftPopup");
+		screen = TestScene.Run("tap UIRoot showGiftPopup", "screen");
+		Assert.Contains("GiftPopupPrefab(Clone)/giftLabel label \"30\"", screen);
+		Assert.Contains("MainUIGem label \"" + (gems + 30) + "\"", screen);
+		Assert.DoesNotContain("GiftPopupPrefab", TestScene.Run("tap GiftPopupPrefab(Clone) onSelectClose", "tap UIRoot showGiftPopup", "screen"));
 		Assert.Equal(gems + 30, UD.gemCount);
 	}
 }
