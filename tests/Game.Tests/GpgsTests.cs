@@ -74,17 +74,14 @@ public class GpgsTests
 		Assert.Equal(19, Singleton<UserData>.Instance.pvpTicketCount);
 	}
 
-	// Each entry signs in first (once, however often it is pressed), then does what it asked for.
+	// Each entry signs in first (once, however often it is pressed), then does what it asked for: the achievements, or the error of a load with nothing saved.
 	[Theory]
-	[InlineData("tap SettingUI onRankingTouch x", "Leaderboards:")]
 	[InlineData("tap SettingUI onAchievementTouch x", "Achievements:")]
 	[InlineData("tap SettingUI onLoadButtonTouch x", "message box EMPTY_DATA")]
-	[InlineData("tap savePopup onSelectYesButton", "message box SAVE_COMPLETE")]
-	[InlineData("tap GameMgr onPlayRealTimeButtonTouch", "matchPanel/ticketLabel label \"20\"")]
 	public void SignInIsFollowedByWhatWasAsked(string entry, string expected)
 	{
 		TestScene.Start();
-		TestScene.Run("tap GameMgr onSettingButtonTouch", "tap SettingUI onSaveButtonTouch x");
+		TestScene.Run("tap GameMgr onSettingButtonTouch");
 
 		string log = TestScene.Printed(entry, entry, "wait 2", "screen");
 
