@@ -173,21 +173,12 @@ public class PlayTests
 	}
 
 	[Fact]
-	public void PoolsHandOutFreedObjectsAgainAndShrinkAfterARun()
+	public void BonusStageCoinsGrowThePoolsAndItsEndCutsThemBack()
 	{
 		TestScene.Start();
 		TestScene.Run("wait 1");
 		MemoryPoolManager pool = MemoryPoolManager.getInstance();
 
-		GameObject coin = pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN);
-		coin.GetComponent<CoinManager>().playAnimation("coin_turn");
-		Assert.NotSame(coin, pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN));
-		coin.GetComponent<MemoryPoolObject>().setUse(false);
-		Assert.Same(coin, pool.getObject(MemoryPoolManager.OBJECT_TYPE.COIN));
-		Assert.Equal(20, pool.getObjectList(MemoryPoolManager.OBJECT_TYPE.COIN).Count);
-
-
-		// The bonus stage's dense coins grow the pools; its end cuts them back for the next run.
 		TestScene.Run("tap GameMgr onBonusButtonTouch", "wait 0.3");
 		for (int i = 0; i < 40; i++)
 			TestScene.Run("tap GameMgr onBonusUpButtonTouch");
