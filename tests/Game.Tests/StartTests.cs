@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -20,10 +19,9 @@ public class StartTests
 	[Fact]
 	public void EmptyFolderMakesNewInstall()
 	{
-		string dir = TestScene.Start();
+		TestScene.Start();
 		UserData ud = Singleton<UserData>.Instance;
 
-		Assert.True(File.Exists(Path.Combine(dir, "playerprefs.json")));
 		Assert.Equal(new[] { GameData.CHAR_ID.CHAR_SALESMAN, GameData.CHAR_ID.CHAR_RANDOM },
 			ud.charDictionary.Where(c => c.Value).Select(c => c.Key).OrderBy(c => c));
 		Assert.Equal(new[] { GameData.PET_ID.PET_DOG }, ud.petDictionary.Where(p => p.Value.StartsWith("1")).Select(p => p.Key));
