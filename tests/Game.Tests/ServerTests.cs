@@ -17,7 +17,7 @@ public class ServerTests
 	const string Receipt = "native completePurchaseItem {\"itemIndex\":0,\"receipt1\":\"r1\",\"receipt2\":\"r2\"}";
 
 	[Fact]
-	public void CouponGivesItsCoins()
+	public void CouponGivesItsCoinsOnceAndRefusesUnknownOrWrongLengthCodes()
 	{
 		TestScene.Start();
 		int coins = Singleton<UserData>.Instance.coinCount;
@@ -25,6 +25,11 @@ public class ServerTests
 		Assert.Contains("message box COUPON_COMPLETE", Coupon("COIN1000"));
 		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
 		Assert.Contains("main_coin label \"" + (coins + 1000) + "\"", TestScene.Run("screen"));
+
+		Assert.Contains("message box COUPON_USED", Coupon("COIN1000"));
+		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
+		Assert.DoesNotContain("message box", Coupon("COIN100"));
+		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
 	}
 
 	[Fact]
@@ -40,19 +45,6 @@ public class ServerTests
 		Assert.Contains("message box PURCHASE_FAILED", log);
 		Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
 		Assert.Empty(Singleton<UserData>.Instance.purchaseItemList);
-	}
-
-	[Fact]
-	public void CouponUsedUnknownOrWrongLength()
-	{
-		TestScene.Start();
-		Assert.Contains("COUPON_COMPLETE", Coupon("COIN0500"));
-		int coins = Singleton<UserData>.Instance.coinCount;
-
-		Assert.Contains("message box COUPON_USED", Coupon("COIN0500"));
-		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
-		Assert.DoesNotContain("message box", Coupon("COIN500"));
-		Assert.Equal(coins, Singleton<UserData>.Instance.coinCount);
 	}
 
 	[Fact]
