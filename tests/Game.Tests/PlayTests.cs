@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -10,12 +11,23 @@ public class PlayTests
 	public void RunFromTitleClimbsCollectsCoinsAndShowsResult()
 	{
 		TestScene.Start();
-		TestScene.Run("wait 1");
+		TestScene.Run("wait 1", "tap GameMgr onPlayButtonTouch", "wait 0.3");
 		int coins = UD.coinCount;
+		int seen = 0;
 
-		string screen = Stairs.Run(60);
+		// Coins are random: before each step the screen shows whether the next stair holds a 1-coin (1.05 right, 0.2 down) or a 5-coin (1.05 right, 0.6 down).
+		for (int i = 0; i < 60; i++)
+		{
+			Vector3 stair = GD.GameManager.stageObj.GetComponent<StageMgr>().listStageBlock[GD.StaircaseCount + 1].objBlock.transform.position;
+			string ahead = TestScene.Run("screen");
+			seen += ahead.Contains(FormattableString.Invariant($"tk2d coin_turn at ({stair.x + 1.05f:0.00}, {stair.y - 0.2f:0.00})")) ? 1
+				: ahead.Contains(FormattableString.Invariant($"tk2d coin_turn2 at ({stair.x + 1.05f:0.00}, {stair.y - 0.6f:0.00})")) ? 5 : 0;
+			Stairs.Climb(1);
+		}
+		Stairs.Wrong();
+		string screen = TestScene.Run("wait 3", "screen");
 
-		Assert.True(UD.coinCount > coins);
+		Assert.Equal(coins + seen, UD.coinCount);
 		Assert.Equal(GameData.UI_SCENE.UI_OVER, GD.UIScene);
 		Assert.Contains("OverUI/ScoreLabel label \"60\"", screen);
 		Assert.Contains("OverUI/BestScoreLabel label \"60\"", screen);
