@@ -23,7 +23,7 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void CouponGivesItsCoins()
+	public void CouponGivesItsCoinsOnceAndRefusesUnknownOrWrongLengthCodes()
 	{
 		TestScene.Start();
 		int coins = Singleton<UserData>.Instance.coinCount;
@@ -31,6 +31,11 @@ public class ServerTests
 		Assert.Contains("message box COUPON_COMPLETE", Coupon("COIN1000"));
 		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
 		Assert.Contains("main_coin label \"" + (coins + 1000) + "\"", TestScene.Run("screen"));
+
+		Assert.Contains("message box COUPON_USED", Coupon("COIN1000"));
+		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
+		Assert.DoesNotContain("message box", Coupon("COIN100"));
+		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
 	}
 
 	[Fact]
@@ -43,19 +48,6 @@ public class ServerTests
 		Assert.Contains("message box PURCHASE_FAILED", log);
 		Assert.Equal(0, Singleton<UserData>.Instance.gemCount);
 		Assert.Empty(Singleton<UserData>.Instance.purchaseItemList);
-	}
-
-	[Fact]
-	public void CouponUsedUnknownOrWrongLength()
-	{
-		TestScene.Start();
-		Assert.Contains("COUPON_COMPLETE", Coupon("COIN0500"));
-		int coins = Singleton<UserData>.Instance.coinCount;
-
-		Assert.Contains("message box COUPON_USED", Coupon("COIN0500"));
-		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
-		Assert.DoesNotContain("message box", Coupon("COIN500"));
-		Assert.Equal(coins, Singleton<UserData>.Instance.coinCount);
 	}
 
 	[Fact]
