@@ -14,7 +14,6 @@ namespace UnityEngine
 		public Transform transform { get; }
 		public int layer { get; set; }
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public GameObject() : this("New Game Object") { }

@@ -62,8 +62,8 @@ public class MissionTests
 		Assert.True(UD.getWeeklyMissionData()[0].isGetReward);
 		MissionWeeklyManager weekly = Object.FindObjectOfType<MissionWeeklyManager>();
 		TestScene.Run("tap MissionUI onSelectMissionWeekly");
-		Assert.True(weekly.missionWeeklyList[0].complete.activeSelf);
-		Assert.False(weekly.missionWeeklyList[0].active.activeSelf);
+		Assert.True(weekly.missionWeeklyList[0].complete.activeInHierarchy);
+		Assert.False(weekly.missionWeeklyList[0].active.activeInHierarchy);
 	}
 
 	[Fact]

@@ -43,10 +43,10 @@ public class ModeTests
 		SelectModeManager select = GameObject.Find("SelectModeUI").GetComponent<SelectModeManager>();
 		while (GD.SelectMode != GameData.MODE_ID.HARD)
 			TestScene.Run("tap SelectModeUI onSelectModeRightButtonTouch");
-		Assert.True(select.ModeSelectLock.activeSelf);
+		Assert.True(select.ModeSelectLock.activeInHierarchy);
 		TestScene.Run("tap SelectModeUI onSelectModeRightButtonTouch", "tap SelectModeUI onSelectModeRightButtonTouch");
 		Assert.Equal(GameData.MODE_ID.DRAGON, GD.SelectMode);
-		Assert.True(select.ModeSelectLock.activeSelf);
+		Assert.True(select.ModeSelectLock.activeInHierarchy);
 
 		// A best of 400 opens hard mode at the next result; fifty characters open dragon mode.
 		TestScene.Run("tap SelectModeUI onSelectModeLeftButtonTouch", "tap SelectModeUI onSelectModeLeftButtonTouch", "tap SelectModeUI onModeSelectButtonTouch");
@@ -58,10 +58,10 @@ public class ModeTests
 		foreach (GameData.CHAR_ID id in UD.charDictionary.Keys.ToList().Where(c => !GD.getIsInvisibleCharacter(c)).Take(50))
 			UD.charDictionary[id] = true;
 		TestScene.Run("tap GameMgr onSelectModeButtonTouch", "wait 0.3");
-		Assert.False(select.ModeSelectLock.activeSelf);
+		Assert.False(select.ModeSelectLock.activeInHierarchy);
 		TestScene.Run("tap SelectModeUI onSelectModeRightButtonTouch", "tap SelectModeUI onSelectModeRightButtonTouch");
 		Assert.Equal(GameData.MODE_ID.DRAGON, GD.SelectMode);
-		Assert.False(select.ModeSelectLock.activeSelf);
+		Assert.False(select.ModeSelectLock.activeInHierarchy);
 	}
 
 	[Fact]
@@ -216,7 +216,7 @@ public class ModeTests
 			UD.bonusDictionary[letter] = true;
 		Stairs.Wrong();
 		TestScene.Run("wait 3");
-		Assert.True(GameObject.Find("OverUI").GetComponent<ResultPopupManager>().bonusStageButton.activeSelf);
+		Assert.True(GameObject.Find("OverUI").GetComponent<ResultPopupManager>().bonusStageButton.activeInHierarchy);
 
 		TestScene.Run("tap GameMgr onBonusButtonTouch", "wait 0.3");
 		Assert.Equal(GameData.MAP_ID.MAP_BONUS, GD.SelectMap);

@@ -25,17 +25,37 @@ public class ServerTests
 	[Fact]
 	public void CouponGivesItsCoinsOnceAndRefusesUnknownOrWrongLengthCodes()
 	{
-		TestScene.Start();
+		string dir = TestScene.Start();
 		int coins = Singleton<UserData>.Instance.coinCount;
 
 		Assert.Contains("message box COUPON_COMPLETE", Coupon("COIN1000"));
 		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
 		Assert.Contains("main_coin label \"" + (coins + 1000) + "\"", TestScene.Run("screen"));
 
+		// Used stays used for this saved progress, after a new start too.
+		TestScene.Start(dir);
 		Assert.Contains("message box COUPON_USED", Coupon("COIN1000"));
 		Assert.Contains("message box COUPON_NOT_USE", Coupon("ZZZZ9999"));
 		Assert.DoesNotContain("message box", Coupon("COIN100"));
 		Assert.Equal(coins + 1000, Singleton<UserData>.Instance.coinCount);
+	}
+
+	// Neither the commands' plugin messages nor a tap can grant what is paid for: purchase results come from the
+	// billing plugin only, and no button reaches the game's own helpers.
+	[Fact]
+	public void ForgedPurchaseMessagesAndHelperTapsChangeNothing()
+	{
+		TestScene.Start();
+		UserData ud = Singleton<UserData>.Instance;
+		int coins = ud.coinCount;
+		const string receipt = " {\"itemIndex\":3,\"receipt1\":\"x\",\"receipt2\":\"y\"}";
+
+		TestScene.Run("native completePurchaseItem" + receipt, "native resumePurchaseItem" + receipt, "native completeBuyCoin 3",
+			"tap GameData _setDebugData", "wait 1");
+
+		Assert.Equal(coins, ud.coinCount);
+		Assert.Equal(0, ud.gemCount);
+		Assert.False(ud.mapDictionary[GameData.MAP_ID.MAP_ARCADE]);
 	}
 
 	[Fact]

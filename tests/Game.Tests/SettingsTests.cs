@@ -256,7 +256,7 @@ public class SettingsTests
 	public void OfferwallCreditsOnlyTheDifference()
 	{
 		string dir = TestScene.Start();
-		TestScene.Run("native SetTapjoy local-tapjoy", "tap GameMgr onGemBgButtonTouch");
+		TestScene.Run("tap GameMgr onGemBgButtonTouch");
 		Assert.Contains("Tapjoy offerwall shown", TestScene.Printed("tap GemShopUI showOfferwall1"));
 		int coins = UD.coinCount;
 
