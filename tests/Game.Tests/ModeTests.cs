@@ -185,7 +185,9 @@ public class ModeTests
 
 		Stairs.Climb(100);
 		Assert.Equal(199, UD.dragonEgg);
-		Stairs.Climb(200);
+		// The next egg lies 200 stairs on, unless a gold pig picked up just before made that stair a gold one: then 300 further.
+		for (int i = 0; i < 600 && UD.dragonEgg < 200; i++)
+			Stairs.Climb(1);
 		Stairs.Wrong();
 		string screen = TestScene.Run("wait 3", "screen");
 
