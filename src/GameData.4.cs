@@ -236,6 +236,7 @@ public partial class GameData : Singleton<GameData>
             int startValue = 0;
 
             Singleton<UserData>.Instance.dailyMissionDataList.Clear();
+            Singleton<UserData>.Instance.missionDailyCompleteDate = nowDay;
             Singleton<UserData>.Instance.addDailyMissionData(DAILY_MISSION_TYPE.TOTAL, charID, startValue, 0, goalTotal);
         }
         else
@@ -277,8 +278,8 @@ public partial class GameData : Singleton<GameData>
             CHAR_ID infoSecondDataCharID = openedCharList[hadCharCountCount];
             startValue = 0;
 
-            // missionDailyCompleteDate is set in memory only in this branch, but nowDay is saved
-            // for both branches below.
+            // missionDailyCompleteDate is set in memory in both branches, matching the nowDay
+            // saved below.
             Singleton<UserData>.Instance.missionDailyCompleteDate = nowDay;
             Singleton<UserData>.Instance.addDailyMissionData(DAILY_MISSION_TYPE.TOTAL, infoSecondDataCharID, startValue, 0, addGoalTotal);
         }
