@@ -42,7 +42,7 @@ public partial class GameData : Singleton<GameData>
         g_mapPetInfo[PET_ID.PET_GORILLA].setNameText(new string[] { "고릴라", "ゴリラ", "大猩猩", "大猩猩", "Gorilla", "Gorilla", "Gorille", "Gorilla", "Горилла", "Gorilla", "Gorila", "Gorila" });
 
         g_mapPetInfo[PET_ID.PET_SNAIL] = new PetAniInfo(PET_ID.PET_SNAIL, "snail", 1500, new List<int> { 6500, 8500 }, PET_UNLOCK_TYPE.COIN);
-        g_mapPetInfo[PET_ID.PET_SNAIL].setNameText(new string[] { "달팽이", "カタツムリ", "蜗牛", "蝸牛", "Snail", "Snail", "Escargot", "Serpente", "Улитка", "Schnecke", "Caracol", "Caracol" });
+        g_mapPetInfo[PET_ID.PET_SNAIL].setNameText(new string[] { "달팽이", "カタツムリ", "蜗牛", "蝸牛", "Snail", "Snail", "Escargot", "Lumaca", "Улитка", "Schnecke", "Caracol", "Caracol" });
 
         g_mapPetInfo[PET_ID.PET_PARROT] = new PetAniInfo(PET_ID.PET_PARROT, "parrot", 2000, new List<int> { 9000, 12000 }, PET_UNLOCK_TYPE.COIN);
         g_mapPetInfo[PET_ID.PET_PARROT].setNameText(new string[] { "앵무새", "オウム", "鹦鹉", "鸚鵡", "Parrot", "Parrot", "Perroquet", "Pappagallo", "Попугай", "Papagei", "Loro", "Papagaio" });
@@ -80,7 +80,7 @@ public partial class GameData : Singleton<GameData>
         g_mapPetInfo[PET_ID.PET_MOLE].setNameText(new string[] { "두더지", "モグラ", "鼹鼠", "鼴鼠", "Mole", "Mole", "Taupe", "Talpa", "Крот", "Maulwurf", "Topo", "Toupeira" });
 
         g_mapPetInfo[PET_ID.PET_SEAL] = new PetAniInfo(PET_ID.PET_SEAL, "seal", 3000, new List<int> { 20000, 24000 }, PET_UNLOCK_TYPE.COIN);
-        g_mapPetInfo[PET_ID.PET_SEAL].setNameText(new string[] { "바다표범", "アザラシ", "海豹", "海豹", "Seal", "Seal", "Phoque", "Gabbiano", "Тюлень", "Seehund", "Foca", "Foca" });
+        g_mapPetInfo[PET_ID.PET_SEAL].setNameText(new string[] { "바다표범", "アザラシ", "海豹", "海豹", "Seal", "Seal", "Phoque", "Foca", "Тюлень", "Seehund", "Foca", "Foca" });
 
         g_mapPetInfo[PET_ID.PET_CROCODILE] = new PetAniInfo(PET_ID.PET_CROCODILE, "crocodile", 3000, new List<int> { 20000, 24000 }, PET_UNLOCK_TYPE.COIN);
         g_mapPetInfo[PET_ID.PET_CROCODILE].setNameText(new string[] { "악어", "ワニ", "鳄鱼", "鱷魚", "Crocodile", "Crocodile", "Crocodile", "Coccodrillo", "Крокодил", "Krokodil", "Cocodrilo", "Crocodilo" });
@@ -110,7 +110,7 @@ public partial class GameData : Singleton<GameData>
         g_mapPetInfo[PET_ID.PET_WOLF].setNameText(new string[] { "늑대", "狼", "大灰狼", "大灰狼", "Wolf", "Wolf", "Loup", "Lupo", "Волк", "Wolf", "Lobo", "Lobo" });
 
         g_mapPetInfo[PET_ID.PET_DONKEY] = new PetAniInfo(PET_ID.PET_DONKEY, "donkey", 3500, new List<int> { }, PET_UNLOCK_TYPE.COMBINE);
-        g_mapPetInfo[PET_ID.PET_DONKEY].setNameText(new string[] { "당나귀", "ロバ", "笨驴", "笨驢", "Donkey", "Donkey", "Âne", "Scimmia", "Осел", "Esel", "Burro", "Asno" });
+        g_mapPetInfo[PET_ID.PET_DONKEY].setNameText(new string[] { "당나귀", "ロバ", "笨驴", "笨驢", "Donkey", "Donkey", "Âne", "Asino", "Осел", "Esel", "Burro", "Asno" });
 
         // The golden pig is the only GEM pet. Its 1000 is in the same price slot the COIN pets
         // use, and its upgrade list is empty like the COMBINE pets'.
@@ -168,7 +168,7 @@ public partial class GameData : Singleton<GameData>
         g_mapMapInfo[MAP_ID.MAP_CANDY].setNameText(new string[] { "과자 나라", "お菓子の国", "饼干王国", "餅乾王國", "Cookie Land", "Cookie Land", "Pays des biscuits", "Terra dei dolcetti", "Земля печенья", "Keksland", "Tierra de las galletas", "Terra do biscoito" });
 
         g_mapMapInfo[MAP_ID.MAP_CEMETERY] = new MapAniInfo(UNLOCK_TYPE.TOTAL, 200000, 5000, "cemetery", 0);
-        g_mapMapInfo[MAP_ID.MAP_CEMETERY].setNameText(new string[] { "공동묘지", "霊園", "公墓", " 公墓", "Cemetery", "Cemetery", "Cimetière", "Cometa", "Кометный", "Kometenhaft", "Cometas", "Cometário" });
+        g_mapMapInfo[MAP_ID.MAP_CEMETERY].setNameText(new string[] { "공동묘지", "霊園", "公墓", " 公墓", "Cemetery", "Cemetery", "Cimetière", "Cimitero", "Кладбище", "Friedhof", "Cementerio", "Cemitério" });
 
 
         // China and Winter use 15000 as the second amount, while the other locked stages use 5000.
