@@ -2763,13 +2763,11 @@ public class GameMgr : MonoBehaviour
 		bool isUseCoin = false;
 		if (Singleton<GameData>.Instance.useGameItemList.Contains(GameData.GAME_ITEM.ELEVATOR))
 		{
-			coinPrice += Singleton<GameData>.Instance.gameItemInfoDic[GameData.GAME_ITEM.ELEVATOR].price;
 			onDashButtonTouch();
 			isUseCoin = true;
 		}
 		else if (Singleton<GameData>.Instance.useGameItemList.Contains(GameData.GAME_ITEM.ELEVATOR_HIGH))
 		{
-			gemPrice += Singleton<GameData>.Instance.gameItemInfoDic[GameData.GAME_ITEM.ELEVATOR_HIGH].price;
 			onDashHighButtonTouch();
 			isUseCoin = true;
 		}
@@ -3132,6 +3130,9 @@ public class GameMgr : MonoBehaviour
 		updateGameModeButton();
 		
 		_removeStage();
+		stageObj = Instantiate(StagePrefab) as GameObject;
+		stageObj.transform.parent = this.transform;
+		_stageManager = stageObj.GetComponent<StageMgr>();
 		
 		Singleton<GameData>.Instance.StaircaseCount = 0;
 		StaircaseSize = new Vector2(stageObj.GetComponent<StageMgr>().fWidth, 
@@ -3143,9 +3144,13 @@ public class GameMgr : MonoBehaviour
 
 	private void onHardButtonTouch()
 	{
+		Singleton<UserData>.Instance.gameMode = GameData.MODE_ID.HARD;
 		updateGameModeButton();
 		
 		_removeStage();
+		stageObj = Instantiate(StagePrefab) as GameObject;
+		stageObj.transform.parent = this.transform;
+		_stageManager = stageObj.GetComponent<StageMgr>();
 		
 		Singleton<GameData>.Instance.StaircaseCount = 0;
 		StaircaseSize = new Vector2(stageObj.GetComponent<StageMgr>().fWidth, 
