@@ -174,6 +174,7 @@ public class ScrollingMap : MonoBehaviour
         }
 
         countIndex = 0;
+        endBg = 3;
         // The tile height is read from the prefab's sprite bounds before any copy exists. Stacking
         // and the recycle threshold both depend on it.
         SpriteSize = ((tk2dSprite)_bgObj.transform.GetComponent<tk2dSprite>()).GetBounds().size;
