@@ -996,6 +996,11 @@ public class StageMgr : MonoBehaviour {
         {
             GameObject block = listStage[StageNumber].listBlockInfo[Singleton<GameData>.Instance.StaircaseCount];
             
+            if (_dropEnemyObject == null)
+            {
+                _createDropEnemyObject();
+            }
+
             _dropEnemyObject.SetActive(true);
             _dropEnemyObject.transform.localPosition = block.transform.localPosition + new Vector3(0, -0.3f, 0);
             
