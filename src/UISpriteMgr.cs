@@ -3320,6 +3320,8 @@ class UISpriteMgr : MonoBehaviour
 			Singleton<GameData>.Instance.checkCharacterTransformMission(Singleton<GameData>.Instance.SelectCharacter);
 		}
 
+		GameData.CHAR_ID playedCharID = Singleton<GameData>.Instance.SelectCharacter;
+
 		// After a real-time game with the random placeholder, a new random character is drawn for
 		// the next game and its progress count is added to.
 		if(Singleton<GameData>.Instance.isSelectRandomCharacter)
@@ -3332,8 +3334,8 @@ class UISpriteMgr : MonoBehaviour
 		}
 		
 		Singleton<SaveData>.Instance.updateSaveData();
-		Singleton<UserData>.Instance.updateDailyMissionCount(Singleton<GameData>.Instance.SelectCharacter,Singleton<GameData>.Instance.StaircaseCount);
-		Singleton<UserData>.Instance.updateMissionCount(Singleton<GameData>.Instance.SelectCharacter,Singleton<GameData>.Instance.SelectMode,Singleton<GameData>.Instance.StaircaseCount);
+		Singleton<UserData>.Instance.updateDailyMissionCount(playedCharID,Singleton<GameData>.Instance.StaircaseCount);
+		Singleton<UserData>.Instance.updateMissionCount(playedCharID,Singleton<GameData>.Instance.SelectMode,Singleton<GameData>.Instance.StaircaseCount);
 		UnLookCharacterShow();
 		Singleton<GameData>.Instance.GameMgr.GetComponent<GameMgr>().onResetButtonTouch();
 	}

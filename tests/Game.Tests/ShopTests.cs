@@ -73,6 +73,32 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void RandomCharacterPvpMatchCountsTheDailyMissionOfTheCharacterPlayed()
+	{
+		TestScene.Start();
+		TestScene.Run("wait 1", "tap GameMgr onShopButtonTouch", "wait 0.5");
+		UD.coinCount = 3500;
+		Browse("tap ShopUI onShopRightButtonTouch", () => GD.SelectCharacter == GameData.CHAR_ID.CHAR_KUNGFU);
+		TestScene.Run("tap ShopUI onSelectButtonTouch", "tap ShopUI onShopBuyButton", "tap ShopUI onSelectButtonTouch", "wait 0.5");
+		UD.randomTotalCount = 500;
+		TestScene.Run("tap GameMgr onShopButtonTouch", "wait 0.5");
+		Browse("tap ShopUI onShopLeftButtonTouch", () => GD.SelectCharacter == GameData.CHAR_ID.CHAR_RANDOM);
+		TestScene.Run("tap ShopUI getRandomRawardTouch", "tap ShopUI onSelectButtonTouch", "wait 0.5");
+		Assert.Equal(2, UD.randomCharacterList.Count);
+
+		TestScene.Run("tap GameMgr onPlayRealTimeButtonTouch", "wait 2", "tap matchPanel onSelectQuickMatch", "wait 5");
+		GameData.CHAR_ID played = GD.SelectCharacter;
+		Stairs.Climb(2);
+		Stairs.Wrong();
+		TestScene.Run("wait 8");
+
+		Assert.NotEqual(played, GD.SelectCharacter);
+		UserData.DailyMissionData mission = UD.getDailyMissionData()[0];
+		Assert.Equal(GameData.CHAR_ID.CHAR_SALESMAN, mission.charID);
+		Assert.Equal(played == GameData.CHAR_ID.CHAR_SALESMAN ? 2 : 0, mission.count);
+	}
+
+	[Fact]
 	public void PetsBoughtWithCoinsAndGemsAndTheSelectedPetGainsTheScore()
 	{
 		string dir = TestScene.Start();
