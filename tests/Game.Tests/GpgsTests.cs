@@ -5,7 +5,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Google Play Games: sign-in, leaderboards, cloud save and load, realtime PvP (issue 9).</summary>
+/// <summary>Google Play Games: sign-in, leaderboards, cloud save and load, realtime PvP.</summary>
 public class GpgsTests
 {
 	static GPGSManager Gpgs { get { return GPGSManager.getInstance(); } }

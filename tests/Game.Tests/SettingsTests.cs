@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Settings, pause, back key, exit and promotions, share, ads and offerwalls (issue 10).</summary>
+/// <summary>Settings, pause, back key, exit and promotions, share, ads and offerwalls.</summary>
 public class SettingsTests
 {
 	static GameData GD { get { return Singleton<GameData>.Instance; } }
