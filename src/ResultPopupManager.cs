@@ -1036,7 +1036,7 @@ public class ResultPopupManager : MonoBehaviour {
 
 	public bool _isShowFeaturedPopup()
 	{
-		bool flag = false;
+		bool isShown = false;
 		// The featured popup is tried only when showAdsCount is exactly 2 or 5. Showing one raises
 		// showAdsCount, so the same count does not trigger twice.
 		if (Singleton<GameData>.Instance.showAdsCount == 2 || Singleton<GameData>.Instance.showAdsCount == 5)
@@ -1054,23 +1054,23 @@ public class ResultPopupManager : MonoBehaviour {
 				Debug.Log("FEATURED NO ITEM");
 				return false;
 			}
-			// flag is set before the ownership checks, but each early exit returns false. True
+			// isShown is set before the ownership checks, but each early exit returns false. True
 			// only comes back after the popup is actually shown.
-			flag = true;
+			isShown = true;
 			int index = UnityEngine.Random.Range(0, list.Count);
-			GameData.FEATURED_TYPE featured_TYPE = list[index];
-			if (featured_TYPE == GameData.FEATURED_TYPE.GOLD_PIG && Singleton<GameData>.Instance.getIsUnlockPet(GameData.PET_ID.PET_GOLDENPIG))
+			GameData.FEATURED_TYPE featuredType = list[index];
+			if (featuredType == GameData.FEATURED_TYPE.GOLD_PIG && Singleton<GameData>.Instance.getIsUnlockPet(GameData.PET_ID.PET_GOLDENPIG))
 			{
 				Debug.Log("FEATURED HAVE ITEM GOLD PIG");
 				return false;
 			}
-			if (featured_TYPE == GameData.FEATURED_TYPE.CHAR_ANIMAL && Singleton<GameData>.Instance.getIsUnlockCharacter(GameData.CHAR_ID.CHAR_ANIMAL))
+			if (featuredType == GameData.FEATURED_TYPE.CHAR_ANIMAL && Singleton<GameData>.Instance.getIsUnlockCharacter(GameData.CHAR_ID.CHAR_ANIMAL))
 			{
 				Debug.Log("FEATURED HAVE ITEM CHAR ANIMAL");
 				return false;
 			}
 			// An item is skipped once it has been shown or has reached 3 showings.
-			if (Singleton<UserData>.Instance.isShowFeaturedDictionary[featured_TYPE] > 0 || Singleton<UserData>.Instance.featuredCountDictionary[featured_TYPE] >= 3)
+			if (Singleton<UserData>.Instance.isShowFeaturedDictionary[featuredType] > 0 || Singleton<UserData>.Instance.featuredCountDictionary[featuredType] >= 3)
 			{
 				Debug.Log("FEATURED ALREADY ITEM");
 				return false;
@@ -1079,12 +1079,12 @@ public class ResultPopupManager : MonoBehaviour {
 			{
 				Singleton<GameData>.Instance.nGameCount = 0;
 				Singleton<GameData>.Instance.showAdsCount++;
-				Singleton<UserData>.Instance.updateIsShowFeatured(featured_TYPE);
-				Singleton<UserData>.Instance.updateFeaturedCount(featured_TYPE);
-				this._showFeaturedPopup(featured_TYPE);
+				Singleton<UserData>.Instance.updateIsShowFeatured(featuredType);
+				Singleton<UserData>.Instance.updateFeaturedCount(featuredType);
+				this._showFeaturedPopup(featuredType);
 			}
 		}
-		return flag;
+		return isShown;
 	}
 
 	private void _showFeaturedPopup(GameData.FEATURED_TYPE type)

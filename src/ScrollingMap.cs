@@ -177,7 +177,7 @@ public class ScrollingMap : MonoBehaviour
         endBg = 3;
         // The tile height is read from the prefab's sprite bounds before any copy exists. Stacking
         // and the recycle threshold both depend on it.
-        SpriteSize = ((tk2dSprite)_bgObj.transform.GetComponent<tk2dSprite>()).GetBounds().size;
+        SpriteSize = _bgObj.transform.GetComponent<tk2dSprite>().GetBounds().size;
 
         // index, 페이지 변경시 남아 있는 BG오브젝트들에 새로운 페이지 데이타 설정
         if (_selectedMapID == null || _selectedMapID.Value != mapID)

@@ -3443,7 +3443,7 @@ class UISpriteMgr : MonoBehaviour
 		Singleton<GameData>.Instance.nowPlace = GameData.ANALYTICS_SHOP_OPEN.map;
 		MapShopUI.SetActive(true);
 		checkSelectRandomCharacter();
-		if((int)Singleton<GameData>.Instance.SelectMode == (int)GameData.MODE_ID.NORMAL)
+		if(Singleton<GameData>.Instance.SelectMode == GameData.MODE_ID.NORMAL)
 		{
 			selectModeIconBg.SetActive(false);
 		}
