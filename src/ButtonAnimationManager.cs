@@ -26,7 +26,7 @@ public class ButtonAnimationManager : MonoBehaviour {
 	public void setButtonAtlas(GameData.CHAR_ID charID)
 	{
 		// update aniName
-		string aniName = Singleton<GameData>.Instance.getSpecialButtonAtlasName(Singleton<GameData>.Instance.SelectCharacter);
+		string aniName = Singleton<GameData>.Instance.getSpecialButtonAtlasName(charID);
 		
 		GetComponent<UISprite>().atlas = Resources.Load(aniName, typeof(UIAtlas)) as UIAtlas;
 	}

@@ -622,7 +622,7 @@ public partial class GameData : Singleton<GameData>
     }
 
     /// <summary>
-    /// The atlas is chosen by comparing the selected character against enum thresholds from the
+    /// The atlas is chosen by comparing the given character against enum thresholds from the
     /// highest down. The enum order must therefore keep ICEQUEEN before JESTER before CHAR_NON.
     /// Example: a character at or after JESTER but before CHAR_NON gets SkinButton3_Atlas.
     /// Characters before ICEQUEEN fall through to the first atlas. SkinButton4_Atlas starts past
@@ -631,15 +631,15 @@ public partial class GameData : Singleton<GameData>
     public string getSpecialButtonAtlasName(CHAR_ID charID)
     {
         BUTTON_ATLAS atlasID = BUTTON_ATLAS.FIRST;
-        if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_NON)
+        if (charID >= CHAR_ID.CHAR_NON)
         {
             atlasID = BUTTON_ATLAS.FOURTH;
         }
-        else if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_JESTER)
+        else if (charID >= CHAR_ID.CHAR_JESTER)
         {
             atlasID = BUTTON_ATLAS.THIRD;
         }
-        else if (Singleton<GameData>.Instance.SelectCharacter >= CHAR_ID.CHAR_ICEQUEEN)
+        else if (charID >= CHAR_ID.CHAR_ICEQUEEN)
         {
             atlasID = BUTTON_ATLAS.SECOND;
         }
